@@ -1266,7 +1266,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                ushort linksStatuses = (ushort) ((answer.Data[0] << 8) | answer.Data[1]);
+                ushort linksStatuses = (ushort) ((answer.Data[1] << 8) | answer.Data[0]);
                 return (linksStatuses & (1 << networkDeviceNumber)) > 0;               
             }
             catch (HighLevelJobCanceledException)
