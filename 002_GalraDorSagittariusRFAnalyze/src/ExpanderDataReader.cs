@@ -97,11 +97,10 @@ namespace GalraDor.Sagittarius.RFAnalyze
                 }
 
                 SagittariusUtils.StartPcSession(port, 0x11112222, maxBufferData);
+                originalChannel = (byte)SagittariusUtils.ReadRom(port, 0x6004, 1, maxBufferData)[0];
                 SagittariusUtils.WriteRom(port, 0x6004, new byte[] { numCanale }, maxBufferData);
 
                 readingStartedAt = DateTime.Now;
-
-                originalChannel = (byte)SagittariusUtils.ReadRom(port, 0x6004, 1, maxBufferData)[0];
 
 
                 // The outer loop reopens the session after an IOException; only cancellation ends

@@ -63,7 +63,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
                 NotifyPropertyChanged("YAxisName");
                 NotifyPropertyChanged("YAxisMinimum");
                 NotifyPropertyChanged("YAxisMaximum");
-                switchVis(false);
+                switchVis(!value);
                 updateYAxis();
             }
         }
@@ -106,7 +106,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
                 NotifyPropertyChanged("YAxisMinimum");
                 NotifyPropertyChanged("YAxisMaximum");
                 updateYAxis();
-                switchVis(true);
+                switchVis(value);
             }
         }
 
