@@ -1,0 +1,21 @@
+#!/bin/sh
+# Starts 004 WirelEx Fire against a device stand-in: builds what is missing, starts the stand-in
+# on a pty link, then the program with that port and a project file (default: the example).
+# Without a display it runs under Xvfb. Usage: ./start-wirelex.sh [PROJECT.xml] [/lang=xx]
+set -e
+ROOT=$(cd "$(dirname "$0")" && pwd)
+cd "$ROOT"
+EXE=004_GalraDorWirelExFire/bin/Debug/net48/GalraDor.WirelEx_Fire.exe
+[ -f "$EXE" ] || dotnet build Embedded.sln >/dev/null
+mkdir -p stubs/ptyshim/bin
+[ -f stubs/ptyshim/bin/ptyshim.so ] || gcc -shared -fPIC -o stubs/ptyshim/bin/ptyshim.so stubs/ptyshim/ptyshim.c -ldl
+PORT=$(stubs/SagittariusDevice/start-device.sh /tmp/wirelex-device)
+PROJECT=${1:-004_GalraDorWirelExFire/example-project.xml}
+[ $# -gt 0 ] && shift
+export LD_PRELOAD="$ROOT/stubs/ptyshim/bin/ptyshim.so" MONO_IOMAP=all
+if [ -n "$DISPLAY" ]; then
+    mono "$EXE" /port="$PORT" "$PROJECT" "$@"
+else
+    xvfb-run -a mono "$EXE" /port="$PORT" "$PROJECT" "$@"
+fi
+pkill -f "socat pty,link=$PORT" || true
