@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using GalraDor.WirelEx_Fire.Data.Managers;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 using GalraDor.WirelEx_Fire.Localization;
+using GalraDor.WirelEx_Fire.Pages;
 using GalraDor.WirelEx_Fire.Pages.SystemConfiguration;
 
 namespace GalraDor.WirelEx_Fire
@@ -17,6 +19,7 @@ namespace GalraDor.WirelEx_Fire
 		public MainForm(string projectPath = null)
 		{
 			startProject = projectPath;
+			DataManager.FollowSystem();
 			Name = "MainForm";
 			Text = Messages.Title_New;
 			Width = 900;
@@ -31,6 +34,8 @@ namespace GalraDor.WirelEx_Fire
 			Pages = new TabControl { Dock = DockStyle.Fill };
 			SystemPanel = new SystemPanel { Dock = DockStyle.Fill };
 			AddPage("System", SystemPanel);
+			DebugPanel = new DebugPanel { Dock = DockStyle.Fill };
+			AddPage("Debug", DebugPanel);
 
 			StatusStrip status = new StatusStrip();
 			StatusLabel = new ToolStripStatusLabel(Messages.StatusBarMessage_NotConnected);
@@ -45,6 +50,8 @@ namespace GalraDor.WirelEx_Fire
 		public TabControl Pages { get; private set; }
 
 		public SystemPanel SystemPanel { get; private set; }
+
+		public DebugPanel DebugPanel { get; private set; }
 
 		public ToolStripStatusLabel StatusLabel { get; private set; }
 

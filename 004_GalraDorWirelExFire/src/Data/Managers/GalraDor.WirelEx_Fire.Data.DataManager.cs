@@ -141,6 +141,70 @@ namespace GalraDor.WirelEx_Fire.Data.Managers
 		}
 		#endregion
 
+		#region Following the system model
+
+		private static bool following;
+
+		/// <summary>
+		/// Keeps the runtime rows in step with the system model: a loaded system gets a row set for
+		/// every network device (translator 0, expanders, routers) and child device, added devices
+		/// get theirs, removed ones lose theirs, and a cleared system clears runtime and history.
+		/// </summary>
+		public static void FollowSystem()
+		{
+			if (following)
+				return;
+			following = true;
+			InterfaceEvents.SystemInterfaceEvents.SystemLoaded += (source, args) => LoadSystem();
+			InterfaceEvents.SystemInterfaceEvents.SystemCleared += (source, args) => { ClearRuntimeData(); ClearHistoryData(); };
+			InterfaceEvents.TranslatorInterfaceEvents.DeviceAdded += (source, args) => AddNetworkDeviceWithChildren(0);
+			InterfaceEvents.TranslatorInterfaceEvents.DeviceRemoved += (source, args) => RemoveNetworkDeviceWithChildren(0);
+			InterfaceEvents.ExpanderInterfaceEvents.SingleDeviceAdded += (source, args) => AddNetworkDeviceWithChildren(args.Number);
+			InterfaceEvents.ExpanderInterfaceEvents.MultipleDeviceAdded += (source, args) => { foreach (int number in args.NumberList) AddNetworkDeviceWithChildren(number); };
+			InterfaceEvents.ExpanderInterfaceEvents.DeviceRemoved += (source, args) => RemoveNetworkDeviceWithChildren(args.Number);
+			InterfaceEvents.RouterInterfaceEvents.SingleDeviceAdded += (source, args) => AddNetworkDevice(RouterNetworkDeviceNumber(args.Number));
+			InterfaceEvents.RouterInterfaceEvents.MultipleDeviceAdded += (source, args) => { foreach (int number in args.NumberList) AddNetworkDevice(RouterNetworkDeviceNumber(number)); };
+			InterfaceEvents.RouterInterfaceEvents.DeviceRemoved += (source, args) => RemoveNetworkDevice(RouterNetworkDeviceNumber(args.Number));
+			InterfaceEvents.ChildDeviceInterfaceEvents.SingleDeviceAdded += (source, args) => AddChildDevice(args.ExpanderNumber, args.DeviceNumber);
+			InterfaceEvents.ChildDeviceInterfaceEvents.MultipleDeviceAdded += (source, args) => { foreach (int number in args.DeviceNumberList) AddChildDevice(args.ExpanderNumber, number); };
+			InterfaceEvents.ChildDeviceInterfaceEvents.DeviceRemoved += (source, args) => RemoveChildDevice(args.ExpanderNumber, args.DeviceNumber);
+		}
+
+		private static int RouterNetworkDeviceNumber(int routerNumber)
+		{
+			return Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER + routerNumber;
+		}
+
+		private static void LoadSystem()
+		{
+			ClearRuntimeData();
+			ClearHistoryData();
+			Extension.SystemMap.SagittariusSystem system = Extension.SystemMap.SagittariusSystem.Instance;
+			if (system.Translator != null)
+				AddNetworkDeviceWithChildren(0);
+			foreach (var expander in system.Expanders)
+				AddNetworkDeviceWithChildren(expander.HWNumber);
+			foreach (var router in system.Routers)
+				AddNetworkDevice(router.HWNumber);
+		}
+
+		private static void AddNetworkDeviceWithChildren(int networkDeviceNumber)
+		{
+			AddNetworkDevice(networkDeviceNumber);
+			foreach (var child in Extension.SystemMap.SagittariusSystemManager.Instance.GetExpander(networkDeviceNumber).LocalChildDevices)
+				AddChildDevice(networkDeviceNumber, child.Number);
+		}
+
+		private static void RemoveNetworkDeviceWithChildren(int networkDeviceNumber)
+		{
+			int[] children = RuntimeDataSet.ChildDeviceStatus.Where(row => row.NetworkDeviceNumber == networkDeviceNumber).Select(row => row.ChildDeviceNumber).ToArray();
+			foreach (int childDeviceNumber in children)
+				RemoveChildDevice(networkDeviceNumber, childDeviceNumber);
+			RemoveNetworkDevice(networkDeviceNumber);
+		}
+
+		#endregion
+
 		#endregion
 	}
 

@@ -11,9 +11,9 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 			for (int n = 0; n < 32; ++n)
 			{
 				// Expects columns ND_0 to ND_31 to exist; a missing name throws from the indexer.
-				// Only DBNull cells become 0, and cells that already hold a value keep it.
+				// Cells that hold a value become 0; DBNull cells mark absent devices and stay DBNull.
 				string columnName = $"ND_{ n }_EvaluationValue";
-				if ( Convert.IsDBNull( row[columnName] ) ) row[columnName] = 0;
+				if ( !Convert.IsDBNull( row[columnName] ) ) row[columnName] = 0;
 			}
 		}
 

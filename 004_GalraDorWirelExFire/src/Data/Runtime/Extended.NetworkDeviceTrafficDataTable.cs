@@ -13,7 +13,7 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
 				var rows = table.AsEnumerable().Where( row => row.NetworkDeviceNumber == networkDeviceNumber );
 				// Throws DuplicateNameException if a row for this number already exists.
-				if ( rows.Count() > 0 ) throw new System.Data.DuplicateNameException();
+				if ( rows.Count() > 0 ) throw new global::System.Data.DuplicateNameException();
 
 				RuntimeDataSet.NetworkDeviceTrafficRow newRow = table.NewNetworkDeviceTrafficRow();
 				newRow.NetworkDeviceNumber = networkDeviceNumber;

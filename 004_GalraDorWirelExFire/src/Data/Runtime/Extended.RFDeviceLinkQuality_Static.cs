@@ -17,7 +17,7 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
 				var rows = table.AsEnumerable().Where( row => (row.NetworkDeviceNumber == networkDeviceNumber) && (row.ChildDeviceNumber == 0) );
 				// Throws DuplicateNameException if this network device already has its row.
-				if ( rows.Count() > 0 ) throw new System.Data.DuplicateNameException();
+				if ( rows.Count() > 0 ) throw new global::System.Data.DuplicateNameException();
 
 				RuntimeDataSet.RFDeviceLinkQuality_StaticRow newRow = table.NewRFDeviceLinkQuality_StaticRow();
 				newRow.NetworkDeviceNumber		= networkDeviceNumber;
@@ -58,7 +58,7 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 				// Because the network device row uses child number 0, passing childDeviceNumber 0
 				// throws DuplicateNameException once that network device has been added.
 				var rows = table.AsEnumerable().Where( row => (row.NetworkDeviceNumber == networkDeviceNumber) && (row.ChildDeviceNumber == childDeviceNumber) );
-				if ( rows.Count() > 0 ) throw new System.Data.DuplicateNameException();
+				if ( rows.Count() > 0 ) throw new global::System.Data.DuplicateNameException();
 
 				RuntimeDataSet.RFDeviceLinkQuality_StaticRow newRow = table.NewRFDeviceLinkQuality_StaticRow();
 				newRow.NetworkDeviceNumber		= networkDeviceNumber;
@@ -90,10 +90,21 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
 		public static void ResetChildDeviceValues( this RuntimeDataSet.RFDeviceLinkQuality_StaticDataTable table, int networkDeviceNumber, int childDeviceNumber )
 		{
+			lock ( table.Rows.SyncRoot )
+			{
+				table.BeginLoadData();
+
+				var rows = table.AsEnumerable().Where( row => (row.NetworkDeviceNumber == networkDeviceNumber) && (row.ChildDeviceNumber == childDeviceNumber) );
+				foreach ( RuntimeDataSet.RFDeviceLinkQuality_StaticRow row in rows ) row.ResetValues();
+
+				table.EndLoadData();
+				table.AcceptChanges();
+			}
 		}
 
 		public static void ResetNetworkDeviceValues( this RuntimeDataSet.RFDeviceLinkQuality_StaticDataTable table, int networkDeviceNumber )
 		{
+			table.ResetChildDeviceValues( networkDeviceNumber, 0 );
 		}
 
 		public static void ResetSystemValues( this RuntimeDataSet.RFDeviceLinkQuality_StaticDataTable table )
