@@ -10,9 +10,14 @@ EXE=004_GalraDorWirelExFire/bin/Debug/net48/GalraDor.WirelEx_Fire.exe
 mkdir -p stubs/ptyshim/bin
 [ -f stubs/ptyshim/bin/ptyshim.so ] || gcc -shared -fPIC -o stubs/ptyshim/bin/ptyshim.so stubs/ptyshim/ptyshim.c -ldl
 PORT=$(stubs/SagittariusDevice/start-device.sh /tmp/wirelex-device)
+export LD_PRELOAD="$ROOT/stubs/ptyshim/bin/ptyshim.so" MONO_IOMAP=all
+# The stand-in becomes the translator of a dynamic system (RF address E0 01) with a power-on and
+# a fire alarm of child device 1 of expander 1 in its event log: Connection > Connect shows them.
+DEVICE=stubs/SagittariusDevice/bin/Debug/net48/SagittariusDevice.exe
+mono $DEVICE write "$PORT" 7403 E001
+mono $DEVICE push "$PORT" 0500000000000000 0101010100000000
 PROJECT=${1:-004_GalraDorWirelExFire/example-project.xml}
 [ $# -gt 0 ] && shift
-export LD_PRELOAD="$ROOT/stubs/ptyshim/bin/ptyshim.so" MONO_IOMAP=all
 if [ -n "$DISPLAY" ]; then
     mono "$EXE" /port="$PORT" "$PROJECT" "$@"
 else

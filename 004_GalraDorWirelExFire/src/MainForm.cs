@@ -1,8 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using GalraDor.WirelEx_Fire.Data.Managers;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
+using GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime;
 using GalraDor.WirelEx_Fire.Localization;
 using GalraDor.WirelEx_Fire.Pages;
 using GalraDor.WirelEx_Fire.Pages.SystemConfiguration;
@@ -15,6 +17,7 @@ namespace GalraDor.WirelEx_Fire
 	public class MainForm : Form
 	{
 		private readonly string startProject;
+		private RuntimeJob runtimeJob;
 
 		public MainForm(string projectPath = null)
 		{
@@ -30,10 +33,17 @@ namespace GalraDor.WirelEx_Fire
 			file.DropDownItems.Add("Open project...", null, OpenProject_Click);
 			file.DropDownItems.Add("Exit", null, (sender, e) => Close());
 			menu.Items.Add(file);
+			ToolStripMenuItem connection = new ToolStripMenuItem("Connection");
+			ConnectMenuItem = (ToolStripMenuItem)connection.DropDownItems.Add("Connect", null, (sender, e) => Connect());
+			DisconnectMenuItem = (ToolStripMenuItem)connection.DropDownItems.Add("Disconnect", null, (sender, e) => Disconnect());
+			DisconnectMenuItem.Enabled = false;
+			menu.Items.Add(connection);
 
 			Pages = new TabControl { Dock = DockStyle.Fill };
 			SystemPanel = new SystemPanel { Dock = DockStyle.Fill };
 			AddPage("System", SystemPanel);
+			EventsPanel = new EventsPanel { Dock = DockStyle.Fill };
+			AddPage("Events", EventsPanel);
 			DebugPanel = new DebugPanel { Dock = DockStyle.Fill };
 			AddPage("Debug", DebugPanel);
 
@@ -51,7 +61,71 @@ namespace GalraDor.WirelEx_Fire
 
 		public SystemPanel SystemPanel { get; private set; }
 
+		public EventsPanel EventsPanel { get; private set; }
+
 		public DebugPanel DebugPanel { get; private set; }
+
+		public ToolStripMenuItem ConnectMenuItem { get; private set; }
+
+		public ToolStripMenuItem DisconnectMenuItem { get; private set; }
+
+		/// <summary>
+		/// Connects to the unit on Settings.PortName and follows its events until Disconnect.
+		/// </summary>
+		public void Connect()
+		{
+			ConnectMenuItem.Enabled = false;
+			DisconnectMenuItem.Enabled = true;
+			runtimeJob = new RuntimeJob();
+			runtimeJob.ProgressChanged += RuntimeJob_ProgressChanged;
+			runtimeJob.RunWorkerCompleted += RuntimeJob_RunWorkerCompleted;
+			runtimeJob.RunWorkerAsync();
+		}
+
+		public void Disconnect()
+		{
+			if (runtimeJob != null)
+			{
+				runtimeJob.CancelAsync();
+			}
+		}
+
+		/// <summary>True while the connection runs.</summary>
+		public bool IsConnecting
+		{
+			get { return runtimeJob != null && runtimeJob.IsBusy; }
+		}
+
+		private void RuntimeJob_ProgressChanged(object sender, ProgressChangedEventArgs e)
+		{
+			if (e.ProgressPercentage == RuntimeJob.MESSAGE)
+			{
+				MessageBox.Show(this, (string)e.UserState, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+			else
+			{
+				StatusLabel.Text = (string)e.UserState;
+			}
+		}
+
+		private void RuntimeJob_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			ConnectMenuItem.Enabled = true;
+			DisconnectMenuItem.Enabled = false;
+			string failure = e.Error != null ? e.Error.Message : (string)e.Result;
+			// A failed connection leaves its message in the status bar as well.
+			StatusLabel.Text = failure ?? Messages.StatusBarMessage_NotConnected;
+			if (failure != null)
+			{
+				MessageBox.Show(this, failure, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			Disconnect();
+			base.OnFormClosing(e);
+		}
 
 		public ToolStripStatusLabel StatusLabel { get; private set; }
 

@@ -2,16 +2,27 @@
 // It answers the protocol of GalraDor.Sagittarius.RS232Protocol (wire format in SerialLink.cs) on
 // stdin/stdout, from its own memory images; start it behind socat to get a serial port:
 //   socat pty,link=PATH,raw,echo=0 EXEC:"mono SagittariusDevice.exe"
+// As a client of a unit on PORT (before a program connects to it):
+//   SagittariusDevice.exe write PORT ADDRESS HEXBYTES   writes ROM (address in hex)
+//   SagittariusDevice.exe push PORT HEXRECORD...        pushes 8-byte event records
 using System;
+using System.ComponentModel;
+using System.Globalization;
 using System.IO;
+using GalraDor.Sagittarius.RS232API;
 using GalraDor.Sagittarius.RS232Protocol;
 
 namespace SagittariusDevice
 {
     public static class Program
     {
-        public static void Main()
+        public static void Main(string[] args)
         {
+            if (args.Length >= 3)
+            {
+                RunClient(args);
+                return;
+            }
             Stream input = Console.OpenStandardInput();
             Stream output = Console.OpenStandardOutput();
             Unit unit = new Unit();
@@ -45,6 +56,37 @@ namespace SagittariusDevice
                     output.Flush();
                 }
             }
+        }
+
+        private static void RunClient(string[] args)
+        {
+            BackgroundWorker worker = new BackgroundWorker();
+            SagittariusRS232API unit = SagittariusRS232API.GetInstance(args[1]);
+            unit.WaitConnection(worker, Unit.DEFAULT_ACCESS_CODE);
+            if (args[0] == "write")
+            {
+                ushort address = ushort.Parse(args[2], NumberStyles.HexNumber);
+                unit.ProgramROM(worker, new DataBlock { BaseAddress = address, Content = Hex(args[3]), CheckWritedData = true });
+            }
+            else
+            {
+                for (int i = 2; i < args.Length; i++)
+                {
+                    unit.PushEvent(worker, Hex(args[i]));
+                }
+            }
+            unit.EndPcSession(worker);
+            unit.DetachThread();
+        }
+
+        private static byte[] Hex(string text)
+        {
+            byte[] data = new byte[text.Length / 2];
+            for (int i = 0; i < data.Length; i++)
+            {
+                data[i] = byte.Parse(text.Substring(2 * i, 2), NumberStyles.HexNumber);
+            }
+            return data;
         }
     }
 }

@@ -150,7 +150,7 @@ namespace Embedded.Tests
             using (MainForm form = new MainForm(WirelExSystemTests.Write(WirelExSystemTests.Project)))
             {
                 form.Show();
-                form.Pages.SelectedTab = form.Pages.TabPages[1];
+                form.Pages.SelectedTab = form.Pages.TabPages.Cast<TabPage>().First(tab => tab.Text == "Debug");
                 Application.DoEvents();
                 Control runtimePanel = form.DebugPanel.Controls.Find("RuntimeDataPanel", true)[0];
                 ListView tables = (ListView)runtimePanel.Controls.Find("TablesListView", true)[0];

@@ -93,7 +93,7 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
                 this.DeviceName = cData.Name;
 
                 // Retrieves device address
-                if (SystemMap.SagittariusSystem.Instance.RoutingMode.IsStatic())
+                if (SagittariusSystem.Instance.RoutingMode.IsStatic())
                 {
                     // Both routing-mode branches build the address the same way. An absent device
                     // with a known type shows as "{ number,FieldA }", e.g. expander 3 and FieldA
