@@ -10,6 +10,7 @@ using GalraDor.WirelEx_Fire.Data;
 using GalraDor.WirelEx_Fire.Data.Managers;
 using GalraDor.WirelEx_Fire.IO.RS232;
 using Xunit;
+using Kind = GalraDor.WirelEx_Fire.IO.RS232.CompactEventData.ECompactEventType;
 
 namespace Embedded.Tests
 {
@@ -95,6 +96,8 @@ namespace Embedded.Tests
                     Assert.Equal(FChildDeviceStatusFlags.None, ChildDeviceStatusManager.GetCurrentStatus(1, 2));
                     Assert.Equal(FChildDeviceStatusFlags.None, ChildDeviceStatusManager.GetCurrentStatus(0, 1));
                     Assert.Equal(FNetworkDeviceStatusFlags.MainPowerSupplyFault, NetworkDeviceStatusManager.GetCurrentStatus(2));
+                    Assert.Equal(new[] { Kind.Info, Kind.Alarm, Kind.Info, Kind.Alarm, Kind.Alarm, Kind.AlarmRestored, Kind.Fault },
+                        form.EventsPanel.CompactEventRows.Select(row => row.EventType).ToArray());
 
                     api.PushEvent(worker, Record(SagittariusEvent.ESagittariusEventType.ChildDeviceFault, 3, 1, 2));
                     Pump(() => EventRows(form) == 8);

@@ -8,11 +8,9 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
 	/// </summary>
 	internal class ChildDeviceAlarmEventRow : EventRow
 	{
-		private bool isRestored;
-
 		public ChildDeviceAlarmEventRow(SagittariusEvent e) : base(e)
 		{
-			isRestored = e.IsRestored;
+			CompactEventType = e.IsRestored ? CompactEventData.ECompactEventType.AlarmRestored : CompactEventData.ECompactEventType.Alarm;
 			SetChildDeviceData(e);
 		}
 
@@ -35,16 +33,6 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
 				case 15:
 					EventText = GetText("Event_1_" + e.Subtype, e.IsRestored);
 					break;
-			}
-		}
-
-		public override CompactEventData CompactEventData
-		{
-			get
-			{
-				var data = base.CompactEventData;
-				data.EventType = isRestored ? CompactEventData.ECompactEventType.AlarmRestored : CompactEventData.ECompactEventType.Alarm;
-				return data;
 			}
 		}
 	}

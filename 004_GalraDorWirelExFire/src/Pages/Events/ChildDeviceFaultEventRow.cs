@@ -8,12 +8,9 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
 	/// </summary>
 	internal class ChildDeviceFaultEventRow : EventRow
 	{
-		private bool isRestored;
-
 		public ChildDeviceFaultEventRow(SagittariusEvent e) : base(e)
 		{
-			isRestored = e.IsRestored;
-			HighlightFault(isRestored);
+			MarkFault(e.IsRestored);
 			SetChildDeviceData(e);
 		}
 
@@ -22,16 +19,6 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
 			if (e.Subtype <= 6)
 			{
 				EventText = GetText("Event_2_" + e.Subtype, e.IsRestored);
-			}
-		}
-
-		public override CompactEventData CompactEventData
-		{
-			get
-			{
-				var data = base.CompactEventData;
-				data.EventType = isRestored ? CompactEventData.ECompactEventType.FaultRestored : CompactEventData.ECompactEventType.Fault;
-				return data;
 			}
 		}
 	}

@@ -55,9 +55,12 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
 			set { Cells[3].Value = value; }
 		}
 
+		/// <summary>The kind of event the row reports: Info unless the row says otherwise.</summary>
+		protected CompactEventData.ECompactEventType CompactEventType { get; set; }
+
 		public virtual CompactEventData CompactEventData
 		{
-			get { return new CompactEventData { EventType = CompactEventData.ECompactEventType.Info }; }
+			get { return new CompactEventData { EventType = CompactEventType }; }
 		}
 
 		/// <summary>Shows the small or the large icon as Settings.UseSmallIcons says.</summary>
@@ -137,9 +140,13 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
 			DeviceAddress = Convert.ToString(device.RFAddress);
 		}
 
-		/// <summary>Colours the row with the fault colours when Settings asks for it, as tampers are.</summary>
-		protected void HighlightFault(bool restored)
+		/// <summary>
+		/// Reports the row as Fault or FaultRestored and colours it with the fault colours when
+		/// Settings asks for it, as tampers are.
+		/// </summary>
+		protected void MarkFault(bool restored)
 		{
+			CompactEventType = restored ? CompactEventData.ECompactEventType.FaultRestored : CompactEventData.ECompactEventType.Fault;
 			if (Settings.EventsHighlightAlarmsAndFaults)
 			{
 				foreach (DataGridViewCell cell in Cells)

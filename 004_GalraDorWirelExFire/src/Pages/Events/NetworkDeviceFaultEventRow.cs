@@ -8,12 +8,9 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
 	/// </summary>
 	internal class NetworkDeviceFaultEventRow : EventRow
 	{
-		private bool isRestored;
-
 		public NetworkDeviceFaultEventRow(SagittariusEvent e) : base(e)
 		{
-			isRestored = e.IsRestored;
-			HighlightFault(isRestored);
+			MarkFault(e.IsRestored);
 			SetNetworkDeviceData(e);
 		}
 
@@ -31,16 +28,6 @@ namespace GalraDor.WirelEx_Fire.Pages.Events
 						EventText = GetText("Event_3_" + e.Subtype, e.IsRestored);
 					}
 					break;
-			}
-		}
-
-		public override CompactEventData CompactEventData
-		{
-			get
-			{
-				var data = base.CompactEventData;
-				data.EventType = isRestored ? CompactEventData.ECompactEventType.FaultRestored : CompactEventData.ECompactEventType.Fault;
-				return data;
 			}
 		}
 	}
