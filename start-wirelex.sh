@@ -16,6 +16,14 @@ export LD_PRELOAD="$ROOT/stubs/ptyshim/bin/ptyshim.so" MONO_IOMAP=all
 DEVICE=stubs/SagittariusDevice/bin/Debug/net48/SagittariusDevice.exe
 mono $DEVICE write "$PORT" 7403 E001
 mono $DEVICE push "$PORT" 0500000000000000 0101010100000000
+# Link values for the Links tab: link grades of expanders 1 and 2 (RAM 0x70), child 1's connection
+# counter (0xA0), noise and received packets (0xC8), child 1's link level (0xE0), and the parents of
+# the network devices (0x100: the expanders hang from the translator, the router from expander 1).
+mono $DEVICE ram "$PORT" 70 24
+mono $DEVICE ram "$PORT" A0 03
+mono $DEVICE ram "$PORT" C8 1E0A
+mono $DEVICE ram "$PORT" E0 14
+mono $DEVICE ram "$PORT" 100 0000000000000000000000000000000001
 PROJECT=${1:-004_GalraDorWirelExFire/example-project.xml}
 [ $# -gt 0 ] && shift
 if [ -n "$DISPLAY" ]; then

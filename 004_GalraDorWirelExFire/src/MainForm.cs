@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using GalraDor.WirelEx_Fire.Data.Managers;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
+using GalraDor.WirelEx_Fire.InterfaceEvents;
 using GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime;
 using GalraDor.WirelEx_Fire.Localization;
 using GalraDor.WirelEx_Fire.Pages;
@@ -44,6 +45,9 @@ namespace GalraDor.WirelEx_Fire
 			AddPage("System", SystemPanel);
 			EventsPanel = new EventsPanel { Dock = DockStyle.Fill };
 			AddPage("Events", EventsPanel);
+			LinksPanel = new LinksQualityPanel { Dock = DockStyle.Fill };
+			AddPage("Links", LinksPanel);
+			SystemInterfaceEvents.SystemLoaded += System_Loaded;
 			DebugPanel = new DebugPanel { Dock = DockStyle.Fill };
 			AddPage("Debug", DebugPanel);
 
@@ -64,6 +68,8 @@ namespace GalraDor.WirelEx_Fire
 		public EventsPanel EventsPanel { get; private set; }
 
 		public DebugPanel DebugPanel { get; private set; }
+
+		public LinksQualityPanel LinksPanel { get; private set; }
 
 		public ToolStripMenuItem ConnectMenuItem { get; private set; }
 
@@ -157,6 +163,17 @@ namespace GalraDor.WirelEx_Fire
 			{
 				OpenProject(startProject);
 			}
+		}
+
+		private void System_Loaded(object source, EventArgs args)
+		{
+			LinksPanel.RefreshPage();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			SystemInterfaceEvents.SystemLoaded -= System_Loaded;
+			base.Dispose(disposing);
 		}
 
 		private void AddPage(string title, Control page)

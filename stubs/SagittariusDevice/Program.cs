@@ -4,6 +4,7 @@
 //   socat pty,link=PATH,raw,echo=0 EXEC:"mono SagittariusDevice.exe"
 // As a client of a unit on PORT (before a program connects to it):
 //   SagittariusDevice.exe write PORT ADDRESS HEXBYTES   writes ROM (address in hex)
+//   SagittariusDevice.exe ram PORT ADDRESS HEXBYTES     writes RAM (link levels, RSSI, traffic...)
 //   SagittariusDevice.exe push PORT HEXRECORD...        pushes 8-byte event records
 using System;
 using System.ComponentModel;
@@ -61,6 +62,16 @@ namespace SagittariusDevice
         private static void RunClient(string[] args)
         {
             BackgroundWorker worker = new BackgroundWorker();
+            if (args[0] == "ram")
+            {
+                // The API has no RAM write: the request goes through the protocol layer itself.
+                HighLevelInterface link = new HighLevelInterface(args[1]);
+                link.Execute(worker, RequestPacketFactory.createBeginPCSessionPacket(Unit.DEFAULT_ACCESS_CODE), false);
+                link.Execute(worker, RequestPacketFactory.createWriteToRAMPacket(ushort.Parse(args[2], NumberStyles.HexNumber), Hex(args[3])), false);
+                link.Execute(worker, RequestPacketFactory.createEndPCSessionPacket(), false);
+                link.DetachThread();
+                return;
+            }
             SagittariusRS232API unit = SagittariusRS232API.GetInstance(args[1]);
             unit.WaitConnection(worker, Unit.DEFAULT_ACCESS_CODE);
             if (args[0] == "write")

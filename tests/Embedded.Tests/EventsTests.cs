@@ -23,7 +23,7 @@ namespace Embedded.Tests
             return new byte[] { (byte)((byte)type | (restored ? SagittariusEvent.RESTORED_FLAG : 0)), subtype, networkDevice, fieldA, 0, 0, 0, 0 };
         }
 
-        private static readonly byte[] TranslatorPowerOn = Record(SagittariusEvent.ESagittariusEventType.PowerOn, 0, 0);
+        internal static readonly byte[] TranslatorPowerOn = Record(SagittariusEvent.ESagittariusEventType.PowerOn, 0, 0);
         private static readonly byte[] Filler = Record(SagittariusEvent.ESagittariusEventType.ArmingsDisarmings, 2, 0);
 
         private static byte[] Alarm(byte networkDevice, byte child, bool restored = false)
@@ -32,8 +32,9 @@ namespace Embedded.Tests
         }
 
         /// <summary>A translator stand-in (network device 0, dynamic routing) with these events pushed.</summary>
-        private SagittariusRS232API Unit(DeviceStandIn device, params byte[][] events)
+        internal static SagittariusRS232API Unit(DeviceStandIn device, params byte[][] events)
         {
+            BackgroundWorker worker = new BackgroundWorker();
             SagittariusRS232API api = SagittariusRS232API.GetInstance(device.Port);
             api.WaitConnection(worker, GalraDor.WirelEx_Fire.Settings.AccessCode);
             DeviceStandIn.Write(api, true, AddressTable.ROM_RF_DEVICE_ADDRESS, 0xE0, 0x01);
@@ -45,7 +46,7 @@ namespace Embedded.Tests
         }
 
         /// <summary>Runs the UI until done, closing the message boxes the program shows.</summary>
-        private static void Pump(Func<bool> done)
+        internal static void Pump(Func<bool> done)
         {
             using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -70,7 +71,7 @@ namespace Embedded.Tests
             return ((DataGridView)form.EventsPanel.Controls.Find("EventsDataGridView", true)[0]).Rows.Count;
         }
 
-        private static MainForm Start(DeviceStandIn device)
+        internal static MainForm Start(DeviceStandIn device)
         {
             GalraDor.WirelEx_Fire.Settings.PortName = device.Port;
             MainForm form = new MainForm(WirelExSystemTests.Write(WirelExSystemTests.Project));

@@ -18,6 +18,7 @@ namespace GalraDor.WirelEx_Fire.Pages
         private void LinksQualityPanel_Load(object sender, EventArgs e)
         {
             NetworkDevicesLinksTablePanel.SelectedNetworkDeviceChanged += SubsystemTablePanel.NetworkDevicesTable_SelectedNetworkDeviceChanged;
+            NetworkDevicesLinksTablePanel.SelectedNetworkDeviceChanged += SummaryPanel.NetworkDevicesTable_SelectedNetworkDeviceChanged;
 
             UpdateTimer.Start();
         }

@@ -10,7 +10,8 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime
 {
 	/// <summary>
 	/// The connection to the unit on Settings.PortName: opens a PC session, replays the event
-	/// log through EventsGrabber, then follows new events until cancelled, and ends the session.
+	/// log through EventsGrabber, then follows new events and the link values (LinksGrabber) until
+	/// cancelled, and ends the session.
 	/// Progress 0 carries a status bar text, progress 1 a message for the user; Result is the
 	/// message of a failed connection, or null.
 	/// </summary>
@@ -67,9 +68,11 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime
 					ReportProgress(STATUS, string.Format(Messages.StatusBarMessage_ConnectedToNetworkDevice, networkDeviceNumber));
 				}
 
+				LinksGrabber links = new LinksGrabber(api, this, networkDeviceNumber);
 				while (!CancellationPending)
 				{
 					grabber.Update();
+					links.Update();
 					Thread.Sleep(UPDATE_PERIOD);
 				}
 			}
