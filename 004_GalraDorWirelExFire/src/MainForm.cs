@@ -9,6 +9,7 @@ using GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime;
 using GalraDor.WirelEx_Fire.Localization;
 using GalraDor.WirelEx_Fire.Pages;
 using GalraDor.WirelEx_Fire.Pages.SystemConfiguration;
+using GalraDor.WirelEx_Fire.Pages.SystemConfiguration.RemoteConfiguration;
 
 namespace GalraDor.WirelEx_Fire
 {
@@ -39,6 +40,10 @@ namespace GalraDor.WirelEx_Fire
 			DisconnectMenuItem = (ToolStripMenuItem)connection.DropDownItems.Add("Disconnect", null, (sender, e) => Disconnect());
 			DisconnectMenuItem.Enabled = false;
 			menu.Items.Add(connection);
+			ToolStripMenuItem tools = new ToolStripMenuItem("Tools");
+			RemoteAssociationsMenuItem = (ToolStripMenuItem)tools.DropDownItems.Add(Menus.Menu_DetectorRemoteAssociations, null,
+				(sender, e) => { using (RemoteAssociationsForm form = new RemoteAssociationsForm()) form.ShowDialog(this); });
+			menu.Items.Add(tools);
 
 			Pages = new TabControl { Dock = DockStyle.Fill };
 			SystemPanel = new SystemPanel { Dock = DockStyle.Fill };
@@ -48,8 +53,11 @@ namespace GalraDor.WirelEx_Fire
 			LinksPanel = new LinksQualityPanel { Dock = DockStyle.Fill };
 			AddPage("Links", LinksPanel);
 			SystemInterfaceEvents.SystemLoaded += System_Loaded;
+			SystemInterfaceEvents.SystemCleared += System_Loaded;
 			DebugPanel = new DebugPanel { Dock = DockStyle.Fill };
 			AddPage("Debug", DebugPanel);
+
+			System_Loaded(this, EventArgs.Empty);
 
 			StatusStrip status = new StatusStrip();
 			StatusLabel = new ToolStripStatusLabel(Messages.StatusBarMessage_NotConnected);
@@ -74,6 +82,8 @@ namespace GalraDor.WirelEx_Fire
 		public ToolStripMenuItem ConnectMenuItem { get; private set; }
 
 		public ToolStripMenuItem DisconnectMenuItem { get; private set; }
+
+		public ToolStripMenuItem RemoteAssociationsMenuItem { get; private set; }
 
 		/// <summary>
 		/// Connects to the unit on Settings.PortName and follows its events until Disconnect.
@@ -165,14 +175,17 @@ namespace GalraDor.WirelEx_Fire
 			}
 		}
 
+		/// <summary>Follows a loaded or cleared system: the Links tab and the Tools items.</summary>
 		private void System_Loaded(object source, EventArgs args)
 		{
 			LinksPanel.RefreshPage();
+			RemoteAssociationsMenuItem.Enabled = SagittariusSystem.Instance.IsLoaded;
 		}
 
 		protected override void Dispose(bool disposing)
 		{
 			SystemInterfaceEvents.SystemLoaded -= System_Loaded;
+			SystemInterfaceEvents.SystemCleared -= System_Loaded;
 			base.Dispose(disposing);
 		}
 

@@ -16,8 +16,17 @@ namespace GalraDor.WirelEx_Fire.Extension.API
 		Contamination_192 = 0x10
 	}
 
+	/// <summary>What a child device is to the system: a detector, or a module that drives an output.</summary>
+	public enum EChildDeviceKind
+	{
+		Unknown,
+		Detector,
+		Module
+	}
+
 	public class ChildDeviceData
 	{
+		public EChildDeviceKind Kind { get; internal set; }
 		public string Name { get; internal set; }
 		public string Description { get; internal set; }
 		public DeviceImages Images { get; internal set; }
@@ -39,38 +48,41 @@ namespace GalraDor.WirelEx_Fire.Extension.API
 			public string TextStem;
 			public string ImageStem;
 			public FSupportedAnalogValues AnalogValues;
+			public EChildDeviceKind Kind;
 
-			public Row(string textStem, string imageStem, FSupportedAnalogValues analogValues)
+			public Row(string textStem, string imageStem, FSupportedAnalogValues analogValues, EChildDeviceKind kind)
 			{
 				TextStem = textStem;
 				ImageStem = imageStem;
 				AnalogValues = analogValues;
+				Kind = kind;
 			}
 		}
 
 		/// <summary>
 		/// The one table from child device type byte to its resource texts (stem + "_Name",
-		/// "_Description"), icon stem (in ChildDevices.Resources) and analog values.
+		/// "_Description"), icon stem (in ChildDevices.Resources), analog values and kind: sounders,
+		/// sirens, relays and output bases are modules, the others detectors.
 		/// </summary>
 		private static readonly Dictionary<byte, Row> Rows = new Dictionary<byte, Row>
 		{
-			{ 0x01, new Row("SG200", "SG_DETECTOR", FSupportedAnalogValues.Smoke | FSupportedAnalogValues.Temperature_Table | FSupportedAnalogValues.Contamination_128) },
-			{ 0x02, new Row("SG350", "SG_DETECTOR", FSupportedAnalogValues.Temperature_Equation) },
-			{ 0x03, new Row("SGCP100", "SGCP100", FSupportedAnalogValues.None) },
-			{ 0x04, new Row("SGBE100", "SGBE100", FSupportedAnalogValues.None) },
-			{ 0x05, new Row("SGBD100", "SGBD100", FSupportedAnalogValues.None) },
-			{ 0x06, new Row("SGLA100", "SGLA100", FSupportedAnalogValues.None) },
-			{ 0x07, new Row("SGMC200", "SGMC100", FSupportedAnalogValues.None) },
-			{ 0x08, new Row("SGMCB200", "SGMCB100", FSupportedAnalogValues.None) },
-			{ 0x09, new Row("SGMI200", "SGMI100", FSupportedAnalogValues.None) },
-			{ 0x0A, new Row("SGRS100", "SGRS100", FSupportedAnalogValues.None) },
-			{ 0x0B, new Row("SGVA100", "SGVA100", FSupportedAnalogValues.None) },
-			{ 0x0C, new Row("SGVA100_RTR", "SGVA100", FSupportedAnalogValues.None) },
-			{ 0x0D, new Row("SGWCP100", "SGWCP100", FSupportedAnalogValues.None) },
-			{ 0x0E, new Row("SGWS_MOD", "SGWS_MOD", FSupportedAnalogValues.None) },
-			{ 0x0F, new Row("SGFI200_D", "SGFI200", FSupportedAnalogValues.None) },
-			{ 0x10, new Row("SG100", "SG100", FSupportedAnalogValues.Smoke | FSupportedAnalogValues.Contamination_192) },
-			{ 0x11, new Row("LB200", "LB200", FSupportedAnalogValues.None) }
+			{ 0x01, new Row("SG200", "SG_DETECTOR", FSupportedAnalogValues.Smoke | FSupportedAnalogValues.Temperature_Table | FSupportedAnalogValues.Contamination_128, EChildDeviceKind.Detector) },
+			{ 0x02, new Row("SG350", "SG_DETECTOR", FSupportedAnalogValues.Temperature_Equation, EChildDeviceKind.Detector) },
+			{ 0x03, new Row("SGCP100", "SGCP100", FSupportedAnalogValues.None, EChildDeviceKind.Detector) },
+			{ 0x04, new Row("SGBE100", "SGBE100", FSupportedAnalogValues.None, EChildDeviceKind.Module) },
+			{ 0x05, new Row("SGBD100", "SGBD100", FSupportedAnalogValues.None, EChildDeviceKind.Detector) },
+			{ 0x06, new Row("SGLA100", "SGLA100", FSupportedAnalogValues.None, EChildDeviceKind.Module) },
+			{ 0x07, new Row("SGMC200", "SGMC100", FSupportedAnalogValues.None, EChildDeviceKind.Module) },
+			{ 0x08, new Row("SGMCB200", "SGMCB100", FSupportedAnalogValues.None, EChildDeviceKind.Module) },
+			{ 0x09, new Row("SGMI200", "SGMI100", FSupportedAnalogValues.None, EChildDeviceKind.Module) },
+			{ 0x0A, new Row("SGRS100", "SGRS100", FSupportedAnalogValues.None, EChildDeviceKind.Detector) },
+			{ 0x0B, new Row("SGVA100", "SGVA100", FSupportedAnalogValues.None, EChildDeviceKind.Module) },
+			{ 0x0C, new Row("SGVA100_RTR", "SGVA100", FSupportedAnalogValues.None, EChildDeviceKind.Module) },
+			{ 0x0D, new Row("SGWCP100", "SGWCP100", FSupportedAnalogValues.None, EChildDeviceKind.Detector) },
+			{ 0x0E, new Row("SGWS_MOD", "SGWS_MOD", FSupportedAnalogValues.None, EChildDeviceKind.Module) },
+			{ 0x0F, new Row("SGFI200_D", "SGFI200", FSupportedAnalogValues.None, EChildDeviceKind.Detector) },
+			{ 0x10, new Row("SG100", "SG100", FSupportedAnalogValues.Smoke | FSupportedAnalogValues.Contamination_192, EChildDeviceKind.Detector) },
+			{ 0x11, new Row("LB200", "LB200", FSupportedAnalogValues.None, EChildDeviceKind.Module) }
 		};
 
 		/// <summary>Throws UnknownChildDeviceException for a type the table does not hold.</summary>
@@ -87,7 +99,8 @@ namespace GalraDor.WirelEx_Fire.Extension.API
 				Name = resources.GetString(row.TextStem + "_Name"),
 				Description = resources.GetString(row.TextStem + "_Description"),
 				Images = new DeviceImages(resources, row.ImageStem),
-				SupportedAnalogValues = row.AnalogValues
+				SupportedAnalogValues = row.AnalogValues,
+				Kind = row.Kind
 			};
 		}
 

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using GalraDor.WirelEx_Fire.Data;
+using GalraDor.WirelEx_Fire.Extension.API;
+using GalraDor.WirelEx_Fire.Extension.SystemMap.RemoteConfiguration;
 using GalraDor.WirelEx_Fire.InterfaceEvents;
 
 namespace GalraDor.WirelEx_Fire.Extension.SystemMap
@@ -18,6 +21,8 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 		{
 			Expanders = new List<Expander>();
 			Routers = new List<Router>();
+			MasterDetectors = new List<MasterDetector>();
+			SlaveModules = new SlaveModuleCollection();
 		}
 
 		public static SagittariusSystem Instance
@@ -34,6 +39,39 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 
 		public List<Router> Routers { get; private set; }
 
+		/// <summary>The detectors among the child devices, each with its associated module.</summary>
+		public List<MasterDetector> MasterDetectors { get; private set; }
+
+		/// <summary>The modules among the child devices.</summary>
+		public SlaveModuleCollection SlaveModules { get; private set; }
+
+		/// <summary>The modules no detector is associated with.</summary>
+		public SlaveModuleCollection FreeSlaveModules
+		{
+			get
+			{
+				SlaveModuleCollection free = new SlaveModuleCollection();
+				foreach (SlaveModule module in SlaveModules.Where(m => !MasterDetectors.Any(d => d.SlaveModule == m)))
+				{
+					free.Add(module);
+				}
+				return free;
+			}
+		}
+
+		public bool IsLoaded
+		{
+			get { return Translator != null || Expanders.Count > 0 || Routers.Count > 0; }
+		}
+
+		public void ClearAssociations()
+		{
+			foreach (MasterDetector detector in MasterDetectors)
+			{
+				detector.SlaveModule = null;
+			}
+		}
+
 		/// <summary>
 		/// Loads a project file, replacing the current system, then raises SystemLoaded. The file:
 		/// <code>
@@ -43,10 +81,13 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 		///   &lt;/Translator&gt;
 		///   &lt;Expander Number="1" Type="SGWE100_00" RFAddress="2" Comment=""&gt; ChildDevice... &lt;/Expander&gt;
 		///   &lt;Router Number="0" Type="SGWE100_00" RFAddress="3" Comment=""/&gt;
+		///   &lt;Association DetectorExpander="1" Detector="1" ModuleExpander="0" Module="2"/&gt;
 		/// &lt;/Project&gt;
 		/// </code>
 		/// Types are parsed by ENetworkDeviceType_Extensions.ParseXML, numbers are decimal; an
 		/// expander of a static system may nest its local static expanders. Comment is optional.
+		/// Child devices are detectors or modules by their type (ChildDeviceUtils); an Association
+		/// pairs a detector with a module, each by its expander (0: the translator) and number.
 		/// A file that is not such a project throws InvalidDataException and leaves the current
 		/// system as it is.
 		/// </summary>
@@ -57,6 +98,8 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 			Translator translator;
 			List<Expander> expanders = new List<Expander>();
 			List<Router> routers = new List<Router>();
+			List<MasterDetector> detectors = new List<MasterDetector>();
+			SlaveModuleCollection modules = new SlaveModuleCollection();
 			try
 			{
 				document.Load(path);
@@ -82,6 +125,7 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 					ReadNetworkDevice(router, element);
 					routers.Add(router);
 				}
+				ReadAssociations(root, translator, expanders, detectors, modules);
 			}
 			catch (Exception e) when (e is XmlException || e is FormatException || e is OverflowException)
 			{
@@ -93,16 +137,23 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 			Translator = translator;
 			Expanders.AddRange(expanders);
 			Routers.AddRange(routers);
+			MasterDetectors.AddRange(detectors);
+			foreach (SlaveModule module in modules)
+			{
+				SlaveModules.Add(module);
+			}
 			SystemInterfaceEvents.FireSystemLoaded(this, EventArgs.Empty);
 		}
 
 		/// <summary>Removes the system, raising SystemCleared when there was one.</summary>
 		public void Clear()
 		{
-			bool loaded = Translator != null || Expanders.Count > 0 || Routers.Count > 0;
+			bool loaded = IsLoaded;
 			Translator = null;
 			Expanders.Clear();
 			Routers.Clear();
+			MasterDetectors.Clear();
+			SlaveModules.Clear();
 			if (loaded)
 			{
 				SystemInterfaceEvents.FireSystemCleared(this, EventArgs.Empty);
@@ -134,6 +185,34 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 				expander.LocalStaticExpanders.Add(ReadExpander(new Expander(), staticElement, expander, expanders));
 			}
 			return expander;
+		}
+
+		private static void ReadAssociations(XmlElement root, Translator translator, List<Expander> expanders,
+			List<MasterDetector> detectors, SlaveModuleCollection modules)
+		{
+			foreach (Expander expander in new Expander[] { translator }.Where(t => t != null).Concat(expanders))
+			{
+				foreach (ChildDevice child in expander.LocalChildDevices)
+				{
+					EChildDeviceKind kind = ChildDeviceUtils.GetData(child).Kind;
+					if (kind == EChildDeviceKind.Detector)
+						detectors.Add(new MasterDetector(child));
+					else if (kind == EChildDeviceKind.Module)
+						modules.Add(new SlaveModule(child));
+				}
+			}
+			foreach (XmlElement element in root.SelectNodes("Association"))
+			{
+				MasterDetector detector = detectors.FirstOrDefault(d => d.ExpanderNumber == XmlConvert.ToInt32(element.GetAttribute("DetectorExpander"))
+					&& d.DeviceNumber == XmlConvert.ToInt32(element.GetAttribute("Detector")));
+				SlaveModule module = modules.FirstOrDefault(m => m.ExpanderNumber == XmlConvert.ToInt32(element.GetAttribute("ModuleExpander"))
+					&& m.DeviceNumber == XmlConvert.ToInt32(element.GetAttribute("Module")));
+				if (detector == null || module == null)
+				{
+					throw new FormatException("An association names no detector or no module of the system.");
+				}
+				detector.SlaveModule = module;
+			}
 		}
 
 		private static void ReadNetworkDevice(NetworkDevice device, XmlElement element)
