@@ -43,6 +43,8 @@ namespace GalraDor.WirelEx_Fire
 			ToolStripMenuItem tools = new ToolStripMenuItem("Tools");
 			RemoteAssociationsMenuItem = (ToolStripMenuItem)tools.DropDownItems.Add(Menus.Menu_DetectorRemoteAssociations, null,
 				(sender, e) => { using (RemoteAssociationsForm form = new RemoteAssociationsForm()) form.ShowDialog(this); });
+			TranslatorTableMenuItem = (ToolStripMenuItem)tools.DropDownItems.Add("Translator table...", null,
+				(sender, e) => { using (TranslatorTableForm form = new TranslatorTableForm()) form.ShowDialog(this); });
 			menu.Items.Add(tools);
 
 			Pages = new TabControl { Dock = DockStyle.Fill };
@@ -84,6 +86,8 @@ namespace GalraDor.WirelEx_Fire
 		public ToolStripMenuItem DisconnectMenuItem { get; private set; }
 
 		public ToolStripMenuItem RemoteAssociationsMenuItem { get; private set; }
+
+		public ToolStripMenuItem TranslatorTableMenuItem { get; private set; }
 
 		/// <summary>
 		/// Connects to the unit on Settings.PortName and follows its events until Disconnect.
@@ -180,6 +184,7 @@ namespace GalraDor.WirelEx_Fire
 		{
 			LinksPanel.RefreshPage();
 			RemoteAssociationsMenuItem.Enabled = SagittariusSystem.Instance.IsLoaded;
+			TranslatorTableMenuItem.Enabled = SagittariusSystem.Instance.Translator != null;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -25,7 +25,8 @@ namespace GalraDor.WirelEx_Fire.Data
 	{
 		Static_32 = 0,
 		Dynamic_128 = 1,
-		Static_128 = 2
+		Static_128 = 2,
+		Manual = 3
 	}
 
 	[Flags]

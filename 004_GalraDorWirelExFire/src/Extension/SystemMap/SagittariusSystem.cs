@@ -23,6 +23,7 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 			Routers = new List<Router>();
 			MasterDetectors = new List<MasterDetector>();
 			SlaveModules = new SlaveModuleCollection();
+			TranslatorTable = new TranslatorTable(null);
 		}
 
 		public static SagittariusSystem Instance
@@ -38,6 +39,9 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 		public List<Expander> Expanders { get; private set; }
 
 		public List<Router> Routers { get; private set; }
+
+		/// <summary>The loop addresses of the translator and its child devices.</summary>
+		public TranslatorTable TranslatorTable { get; private set; }
 
 		/// <summary>The detectors among the child devices, each with its associated module.</summary>
 		public List<MasterDetector> MasterDetectors { get; private set; }
@@ -82,12 +86,16 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 		///   &lt;Expander Number="1" Type="SGWE100_00" RFAddress="2" Comment=""&gt; ChildDevice... &lt;/Expander&gt;
 		///   &lt;Router Number="0" Type="SGWE100_00" RFAddress="3" Comment=""/&gt;
 		///   &lt;Association DetectorExpander="1" Detector="1" ModuleExpander="0" Module="2"/&gt;
+		///   &lt;TranslatorTable BaseDevicesLoopAddress="1"&gt; &lt;Row Index="1" Device="1"/&gt; &lt;/TranslatorTable&gt;
 		/// &lt;/Project&gt;
 		/// </code>
 		/// Types are parsed by ENetworkDeviceType_Extensions.ParseXML, numbers are decimal; an
 		/// expander of a static system may nest its local static expanders. Comment is optional.
 		/// Child devices are detectors or modules by their type (ChildDeviceUtils); an Association
 		/// pairs a detector with a module, each by its expander (0: the translator) and number.
+		/// TranslatorTable places the translator's child devices (by number) in its rows; it may
+		/// also set SeparatedDevicesAddress="true" with BaseDetectorsLoopAddress and
+		/// BaseModulesLoopAddress. Without it the table is auto-filled from loop address 1.
 		/// A file that is not such a project throws InvalidDataException and leaves the current
 		/// system as it is.
 		/// </summary>
@@ -100,6 +108,7 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 			List<Router> routers = new List<Router>();
 			List<MasterDetector> detectors = new List<MasterDetector>();
 			SlaveModuleCollection modules = new SlaveModuleCollection();
+			TranslatorTable table;
 			try
 			{
 				document.Load(path);
@@ -126,6 +135,7 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 					routers.Add(router);
 				}
 				ReadAssociations(root, translator, expanders, detectors, modules);
+				table = ReadTranslatorTable((XmlElement)root.SelectSingleNode("TranslatorTable"), translator);
 			}
 			catch (Exception e) when (e is XmlException || e is FormatException || e is OverflowException)
 			{
@@ -137,6 +147,7 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 			Translator = translator;
 			Expanders.AddRange(expanders);
 			Routers.AddRange(routers);
+			TranslatorTable = table;
 			MasterDetectors.AddRange(detectors);
 			foreach (SlaveModule module in modules)
 			{
@@ -154,6 +165,7 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 			Routers.Clear();
 			MasterDetectors.Clear();
 			SlaveModules.Clear();
+			TranslatorTable = new TranslatorTable(null);
 			if (loaded)
 			{
 				SystemInterfaceEvents.FireSystemCleared(this, EventArgs.Empty);
@@ -213,6 +225,43 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 				}
 				detector.SlaveModule = module;
 			}
+		}
+
+		private static TranslatorTable ReadTranslatorTable(XmlElement element, Translator translator)
+		{
+			TranslatorTable table = new TranslatorTable(translator);
+			if (translator == null)
+			{
+				return table;
+			}
+			if (element == null)
+			{
+				table.ForceAutoFill();
+				return table;
+			}
+			table.SeparatedDevicesAddress = element.GetAttribute("SeparatedDevicesAddress") == "true";
+			table.BaseDevicesLoopAddress = ByteAttribute(element, "BaseDevicesLoopAddress", table.BaseDevicesLoopAddress);
+			table.BaseDetectorsLoopAddress = ByteAttribute(element, "BaseDetectorsLoopAddress", table.BaseDetectorsLoopAddress);
+			table.BaseModulesLoopAddress = ByteAttribute(element, "BaseModulesLoopAddress", table.BaseModulesLoopAddress);
+			table[0].Type = TranslatorTable.Row.RowType.Translator;
+			foreach (XmlElement rowElement in element.SelectNodes("Row"))
+			{
+				int number = XmlConvert.ToInt32(rowElement.GetAttribute("Device"));
+				ChildDevice device = translator.ChildDevices.FirstOrDefault(d => d.Number == number);
+				int index = XmlConvert.ToInt32(rowElement.GetAttribute("Index"));
+				if (device == null || index < 1 || index > translator.ChildDevices.Capacity)
+				{
+					throw new FormatException("A translator table row names no child device of the translator or no row.");
+				}
+				table[index].SetDevice(device);
+			}
+			table.UpdateGaps();
+			return table;
+		}
+
+		private static byte ByteAttribute(XmlElement element, string name, byte defaultValue)
+		{
+			return element.HasAttribute(name) ? XmlConvert.ToByte(element.GetAttribute(name)) : defaultValue;
 		}
 
 		private static void ReadNetworkDevice(NetworkDevice device, XmlElement element)

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
+using GalraDor.WirelEx_Fire.Data;
 using GalraDor.WirelEx_Fire.Extension;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 using GalraDor.WirelEx_Fire.Pages.SystemConfiguration.RemoteConfiguration;
@@ -47,7 +48,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
             System.Resources.ResourceManager resourceManager = new System.Resources.ResourceManager("GalraDor.WirelEx_Fire.Localization.UIElements", typeof(TranslatorTableForm).Assembly);
             // The first column's header names a position in manual routing and a loop address
             // otherwise.
-            if (SagittariusSystem.Instance.RoutingMode == RoutingModeEnum.Manual)
+            if (SagittariusSystem.Instance.RoutingMode == ERoutingMode.Manual)
             {
                 this.TranslatorTableDataGridView.Columns[0].HeaderText = resourceManager.GetString("TranslatorTableForm_FirstColumn_Position_Alternative");
             }
@@ -102,7 +103,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
                 this.DetectorsNumericUpDown.Value = this.oldBaseDetectorsAddress;
                 this.BasicLoopAddressGroupBox.Height = 108;
             }
-            if (SagittariusSystem.Instance.RoutingMode == RoutingModeEnum.Manual)
+            if (SagittariusSystem.Instance.RoutingMode == ERoutingMode.Manual)
             {
                 this.DevicesNumericUpDown.Enabled = false;
                 this.DetectorsNumericUpDown.Enabled = false;
@@ -177,7 +178,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
             
             // In manual routing only the whole-table actions stay visible. Visibility is set both
             // ways because the same menu is reused on every opening.
-            if (SagittariusSystem.Instance.RoutingMode == RoutingModeEnum.Manual)
+            if (SagittariusSystem.Instance.RoutingMode == ERoutingMode.Manual)
             {
                 MoveDeviceToolStripMenuItem.Visible = false;
                 moveDeviceToolStripSeparator.Visible = false;

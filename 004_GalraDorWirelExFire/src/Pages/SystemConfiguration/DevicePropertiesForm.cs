@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+using GalraDor.WirelEx_Fire.Extension.SystemMap;
+using GalraDor.WirelEx_Fire.Localization;
+
+namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
+{
+	/// <summary>
+	/// Moves the device of a translator table row to another loop address; OK when it moved. A
+	/// busy address or one outside the table is refused with a message.
+	/// </summary>
+	public class DevicePropertiesForm : Form
+	{
+		private readonly TranslatorTable.Row row;
+
+		public DevicePropertiesForm(TranslatorTable.Row row)
+		{
+			this.row = row;
+			Text = "Move device";
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			MinimizeBox = false;
+			MaximizeBox = false;
+			ShowInTaskbar = false;
+			StartPosition = FormStartPosition.CenterParent;
+			Height = 120;
+			LoopAddressNumericUpDown = new NumericUpDown { Dock = DockStyle.Top, Minimum = 0, Maximum = 255, Value = row.LoopAddress };
+			Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom };
+			ok.Click += (sender, e) => Move();
+			Controls.Add(LoopAddressNumericUpDown);
+			Controls.Add(ok);
+			AcceptButton = ok;
+		}
+
+		public NumericUpDown LoopAddressNumericUpDown { get; private set; }
+
+		private void Move()
+		{
+			TranslatorTable.Row target = row.Table.GetRow((int)LoopAddressNumericUpDown.Value, row.Type);
+			if (target == row)
+			{
+				DialogResult = DialogResult.Cancel;
+				return;
+			}
+			if (target == null || target.Device != null)
+			{
+				MessageBox.Show(this, Messages.Message_BusyLoopAddress, OEMInfo.ProgramName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+			target.SetDevice(row.Device);
+			row.InitializeRowData(TranslatorTable.Row.RowType.Empty);
+			DialogResult = DialogResult.OK;
+		}
+	}
+}
