@@ -8,6 +8,7 @@ using GalraDor.WirelEx_Fire.InterfaceEvents;
 using GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime;
 using GalraDor.WirelEx_Fire.Localization;
 using GalraDor.WirelEx_Fire.Pages;
+using GalraDor.WirelEx_Fire.Pages.SystemCheckDebug;
 using GalraDor.WirelEx_Fire.Pages.SystemConfiguration;
 using GalraDor.WirelEx_Fire.Pages.SystemConfiguration.RemoteConfiguration;
 
@@ -45,6 +46,8 @@ namespace GalraDor.WirelEx_Fire
 				(sender, e) => { using (RemoteAssociationsForm form = new RemoteAssociationsForm()) form.ShowDialog(this); });
 			TranslatorTableMenuItem = (ToolStripMenuItem)tools.DropDownItems.Add("Translator table...", null,
 				(sender, e) => { using (TranslatorTableForm form = new TranslatorTableForm()) form.ShowDialog(this); });
+			SystemCheckMenuItem = (ToolStripMenuItem)tools.DropDownItems.Add(Menus.Menu_SystemConsistencyCheck, null,
+				(sender, e) => { using (SystemCheckForm form = new SystemCheckForm()) form.ShowDialog(this); });
 			menu.Items.Add(tools);
 
 			Pages = new TabControl { Dock = DockStyle.Fill };
@@ -89,6 +92,8 @@ namespace GalraDor.WirelEx_Fire
 
 		public ToolStripMenuItem TranslatorTableMenuItem { get; private set; }
 
+		public ToolStripMenuItem SystemCheckMenuItem { get; private set; }
+
 		/// <summary>
 		/// Connects to the unit on Settings.PortName and follows its events until Disconnect.
 		/// </summary>
@@ -100,6 +105,7 @@ namespace GalraDor.WirelEx_Fire
 			runtimeJob.ProgressChanged += RuntimeJob_ProgressChanged;
 			runtimeJob.RunWorkerCompleted += RuntimeJob_RunWorkerCompleted;
 			runtimeJob.RunWorkerAsync();
+			RefreshTools();
 		}
 
 		public void Disconnect()
@@ -132,6 +138,7 @@ namespace GalraDor.WirelEx_Fire
 		{
 			ConnectMenuItem.Enabled = true;
 			DisconnectMenuItem.Enabled = false;
+			RefreshTools();
 			string failure = e.Error != null ? e.Error.Message : (string)e.Result;
 			// A failed connection leaves its message in the status bar as well.
 			StatusLabel.Text = failure ?? Messages.StatusBarMessage_NotConnected;
@@ -183,8 +190,15 @@ namespace GalraDor.WirelEx_Fire
 		private void System_Loaded(object source, EventArgs args)
 		{
 			LinksPanel.RefreshPage();
+			RefreshTools();
+		}
+
+		/// <summary>The Tools items need a loaded system; the check also needs the port free.</summary>
+		private void RefreshTools()
+		{
 			RemoteAssociationsMenuItem.Enabled = SagittariusSystem.Instance.IsLoaded;
 			TranslatorTableMenuItem.Enabled = SagittariusSystem.Instance.Translator != null;
+			SystemCheckMenuItem.Enabled = SagittariusSystem.Instance.IsLoaded && !IsConnecting;
 		}
 
 		protected override void Dispose(bool disposing)

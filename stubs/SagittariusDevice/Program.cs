@@ -5,6 +5,9 @@
 // As a client of a unit on PORT (before a program connects to it):
 //   SagittariusDevice.exe write PORT ADDRESS HEXBYTES   writes ROM (address in hex)
 //   SagittariusDevice.exe ram PORT ADDRESS HEXBYTES     writes RAM (link levels, RSSI, traffic...)
+//   SagittariusDevice.exe remote PORT NUMBER ADDRESS HEXBYTES
+//                 writes the ROM of network device NUMBER over the radio link (its address table
+//                 entry programmed and its link bit set)
 //   SagittariusDevice.exe push PORT HEXRECORD...        pushes 8-byte event records
 using System;
 using System.ComponentModel;
@@ -78,6 +81,11 @@ namespace SagittariusDevice
             {
                 ushort address = ushort.Parse(args[2], NumberStyles.HexNumber);
                 unit.ProgramROM(worker, new DataBlock { BaseAddress = address, Content = Hex(args[3]), CheckWritedData = true });
+            }
+            else if (args[0] == "remote")
+            {
+                byte number = byte.Parse(args[2]);
+                unit.ProgramROMRemote(worker, Hex(args[4]), ushort.Parse(args[3], NumberStyles.HexNumber), unit.GetStaticAddressTable(worker)[number], number);
             }
             else
             {

@@ -13,6 +13,9 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 
 		public byte Parameters { get; set; }
 
+		/// <summary>Set while the device's settings are to be sent to it over the radio link.</summary>
+		public bool NeedRadioProgramming { get; set; }
+
 		protected override void FirePropertyChanged(string propertyName)
 		{
 			ChildDeviceInterfaceEvents.FirePropertyChanged(this,

@@ -1,0 +1,10 @@
+namespace GalraDor.WirelEx_Fire.Pages.SystemCheckDebug
+{
+	public enum Enum_CheckStatus
+	{
+		Unknown,
+		Ok,
+		Warning,
+		Error
+	}
+}
