@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using GalraDor.WirelEx_Fire.Data.Managers;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 using GalraDor.WirelEx_Fire.InterfaceEvents;
+using GalraDor.WirelEx_Fire.IO.RS232.Jobs;
 using GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime;
 using GalraDor.WirelEx_Fire.Localization;
 using GalraDor.WirelEx_Fire.Pages;
@@ -21,6 +22,7 @@ namespace GalraDor.WirelEx_Fire
 	{
 		private readonly string startProject;
 		private RuntimeJob runtimeJob;
+		private ProgrammingJob programmingJob;
 
 		public MainForm(string projectPath = null)
 		{
@@ -52,6 +54,8 @@ namespace GalraDor.WirelEx_Fire
 
 			Pages = new TabControl { Dock = DockStyle.Fill };
 			SystemPanel = new SystemPanel { Dock = DockStyle.Fill };
+			SystemPanel.ProgramMenuItem.Click += (sender, e) => RunProgramming(SystemPanel.SelectedDevice, false);
+			SystemPanel.ClearMenuItem.Click += (sender, e) => RunProgramming(SystemPanel.SelectedDevice, true);
 			AddPage("System", SystemPanel);
 			EventsPanel = new EventsPanel { Dock = DockStyle.Fill };
 			AddPage("Events", EventsPanel);
@@ -113,6 +117,42 @@ namespace GalraDor.WirelEx_Fire
 			if (runtimeJob != null)
 			{
 				runtimeJob.CancelAsync();
+			}
+		}
+
+		/// <summary>
+		/// Programs a device with the project, or clears it, showing the progress in the status bar
+		/// and a failure in a message box.
+		/// </summary>
+		public void RunProgramming(NetworkDevice device, bool clear)
+		{
+			programmingJob = new ProgrammingJob(device, clear);
+			programmingJob.ProgressChanged += (sender, e) => StatusLabel.Text = string.Format("{0} {1}%",
+				clear ? Menus.Menu_ClearDevice : Menus.Menu_ProgramDevice, e.ProgressPercentage);
+			programmingJob.RunWorkerCompleted += ProgrammingJob_RunWorkerCompleted;
+			programmingJob.RunWorkerAsync();
+			RefreshTools();
+		}
+
+		/// <summary>True while a device is being programmed or cleared.</summary>
+		public bool IsProgramming
+		{
+			get { return programmingJob != null && programmingJob.IsBusy; }
+		}
+
+		private void ProgrammingJob_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			ProgrammingJob job = (ProgrammingJob)sender;
+			string failure = e.Error != null ? e.Error.Message : (string)e.Result;
+			if (failure == null)
+			{
+				job.Apply();
+			}
+			StatusLabel.Text = failure ?? (job.IsClearing ? Messages.StatusBarMessage_NotConnected : RS232_Messages.Message_DeviceProgrammingCompleted);
+			RefreshTools();
+			if (failure != null)
+			{
+				MessageBox.Show(this, failure, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -193,12 +233,19 @@ namespace GalraDor.WirelEx_Fire
 			RefreshTools();
 		}
 
-		/// <summary>The Tools items need a loaded system; the check also needs the port free.</summary>
+		/// <summary>
+		/// The Tools items need a loaded system; the check, Connect and the device menu also need
+		/// the port free.
+		/// </summary>
 		private void RefreshTools()
 		{
+			bool portFree = !IsConnecting && !IsProgramming;
 			RemoteAssociationsMenuItem.Enabled = SagittariusSystem.Instance.IsLoaded;
 			TranslatorTableMenuItem.Enabled = SagittariusSystem.Instance.Translator != null;
-			SystemCheckMenuItem.Enabled = SagittariusSystem.Instance.IsLoaded && !IsConnecting;
+			SystemCheckMenuItem.Enabled = SagittariusSystem.Instance.IsLoaded && portFree;
+			ConnectMenuItem.Enabled = portFree;
+			SystemPanel.ProgramMenuItem.Enabled = portFree;
+			SystemPanel.ClearMenuItem.Enabled = portFree;
 		}
 
 		protected override void Dispose(bool disposing)

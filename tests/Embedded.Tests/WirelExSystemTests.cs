@@ -114,9 +114,10 @@ namespace Embedded.Tests
                 form.Show();
                 Application.DoEvents();
                 DataGridViewRow[] rows = form.SystemPanel.SubsystemDataGridView.Rows.Cast<DataGridViewRow>().ToArray();
-                Assert.Equal(3, rows.Length);
-                ExpanderTableRow first = Assert.IsType<ExpanderTableRow>(rows[0]);
-                Assert.IsType<RouterTableRow>(rows[2]);
+                Assert.Equal(4, rows.Length);
+                Assert.IsType<Translator>(Assert.IsType<ExpanderTableRow>(rows[0]).Expander);
+                ExpanderTableRow first = Assert.IsType<ExpanderTableRow>(rows[1]);
+                Assert.IsType<RouterTableRow>(rows[3]);
                 Assert.Equal("SGWE100_Name #1   ", first.Cells[1].Value);
                 Assert.Equal("first", first.Cells[5].Value);
 

@@ -1,4 +1,5 @@
 using GalraDor.WirelEx_Fire.InterfaceEvents;
+using GalraDor.WirelEx_Fire.Utilities;
 
 namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 {
@@ -15,6 +16,16 @@ namespace GalraDor.WirelEx_Fire.Extension.SystemMap
 
 		/// <summary>Set while the device's settings are to be sent to it over the radio link.</summary>
 		public bool NeedRadioProgramming { get; set; }
+
+		// The device's entry in its network device's child table: type | subtype << 5, supervision
+		// period << 5, RF parameters, additional parameters pointer, then the 4-byte secret key.
+		public ESupervisionPeriod SupervisionPeriod { get; set; }
+
+		public byte RFDeviceParameters { get; set; }
+
+		public byte AdditionalParametersPtr { get; set; }
+
+		public byte[] SecretKey { get; set; } = new byte[4];
 
 		protected override void FirePropertyChanged(string propertyName)
 		{

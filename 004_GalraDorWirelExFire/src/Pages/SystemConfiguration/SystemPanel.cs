@@ -2,13 +2,15 @@ using System;
 using System.Windows.Forms;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 using GalraDor.WirelEx_Fire.InterfaceEvents;
+using GalraDor.WirelEx_Fire.Localization;
 using GalraDor.WirelEx_Fire.Pages.SystemConfiguration.SubsystemTableRows;
 
 namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 {
 	/// <summary>
-	/// System tab: one ExpanderTableRow per expander and one RouterTableRow per router of the
-	/// loaded system, rebuilt when a system is loaded or cleared.
+	/// System tab: an ExpanderTableRow for the translator and for each expander, and one
+	/// RouterTableRow per router of the loaded system, rebuilt when a system is loaded or cleared.
+	/// A right click selects a row and opens the device menu (program, clear).
 	/// </summary>
 	public class SystemPanel : UserControl
 	{
@@ -32,6 +34,17 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 			SubsystemDataGridView.Columns.Add("Comment", "Comment");
 			Controls.Add(SubsystemDataGridView);
 
+			DeviceMenu = new ContextMenuStrip();
+			ProgramMenuItem = (ToolStripMenuItem)DeviceMenu.Items.Add(Menus.Menu_ProgramDevice);
+			ClearMenuItem = (ToolStripMenuItem)DeviceMenu.Items.Add(Menus.Menu_ClearDevice);
+			SubsystemDataGridView.ContextMenuStrip = DeviceMenu;
+			SubsystemDataGridView.CellMouseDown += (sender, e) =>
+			{
+				if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
+					SubsystemDataGridView.Rows[e.RowIndex].Selected = true;
+			};
+			DeviceMenu.Opening += (sender, e) => e.Cancel = SelectedDevice == null;
+
 			SystemInterfaceEvents.SystemLoaded += System_Changed;
 			SystemInterfaceEvents.SystemCleared += System_Changed;
 			RefreshTable();
@@ -39,9 +52,31 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 
 		public DataGridView SubsystemDataGridView { get; private set; }
 
+		public ContextMenuStrip DeviceMenu { get; private set; }
+
+		public ToolStripMenuItem ProgramMenuItem { get; private set; }
+
+		public ToolStripMenuItem ClearMenuItem { get; private set; }
+
+		/// <summary>The device of the selected row, or null.</summary>
+		public NetworkDevice SelectedDevice
+		{
+			get
+			{
+				if (SubsystemDataGridView.SelectedRows.Count == 0)
+					return null;
+				DataGridViewRow row = SubsystemDataGridView.SelectedRows[0];
+				return row is ExpanderTableRow ? (NetworkDevice)((ExpanderTableRow)row).Expander : ((RouterTableRow)row).Router;
+			}
+		}
+
 		public void RefreshTable()
 		{
 			SubsystemDataGridView.Rows.Clear();
+			if (SagittariusSystem.Instance.Translator != null)
+			{
+				SubsystemDataGridView.Rows.Add(new ExpanderTableRow(SagittariusSystem.Instance.Translator));
+			}
 			foreach (Expander expander in SagittariusSystem.Instance.Expanders)
 			{
 				SubsystemDataGridView.Rows.Add(new ExpanderTableRow(expander));

@@ -49,6 +49,10 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.Jobs
 				return ex.NetworkDeviceNumber >= Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER
 					? RS232_Messages.Message_NoAnswerFromRouter : RS232_Messages.Message_NoAnswerFromExpander;
 			}
+			catch (NetworkDeviceNotProgrammedException)
+			{
+				return RS232_Messages.Message_NetworkDeviceNotProgrammed;
+			}
 			catch (IOException)
 			{
 				return RS232_Messages.Message_ConnectionError;

@@ -25,10 +25,10 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.MemoryData
 		{
 			this.ChildDevData = ChildDevData;
 
-			// Example: 5 local devices, 2 of them unchanged, give jump = 32 - 5 - 2 = 25, so
-			// blocksNumber = 63 - 25 + 2 + 4 = 44. Static routing removes the four key ROM blocks
-			// that MoveNext skips, giving 40.
-			blocksNumber = (63 - GetChildDevicesToJumpNumber()) + 2 + 4;
+			// Example: 5 local devices, 2 of them unchanged, give jump = 32 - 5 + 2 = 29, so
+			// blocksNumber = 59 - 29 + 2 + 4 = 36: the header, 3 child entries, 28 other blocks and
+			// the four key ROM blocks, which static routing removes, giving 32.
+			blocksNumber = (59 - GetChildDevicesToJumpNumber()) + 2 + 4;
 
 			if (SagittariusSystem.Instance.RoutingMode.IsStatic())
 			{
@@ -42,8 +42,9 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.MemoryData
 
 		private int GetChildDevicesToJumpNumber()
 		{
-			// Returns 32 minus the local device count, less one for each device that needs no
-			// programming and matches ChildDevData in every compared field.
+			// Returns 32 minus the local device count, plus one for each device that needs no
+			// programming and matches ChildDevData in every compared field: the child entries that
+			// are not written.
 			int result = 32 - SagittariusSystem.Instance.Translator.LocalChildDevices.Count;
 
 			foreach (var d in SagittariusSystem.Instance.Translator.LocalChildDevices)
@@ -51,17 +52,17 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.MemoryData
 				if
 				(
 					d.NeedProgramming == false &&
-					ChildDevData[d.Number * 8 + 0] == (byte)(d.Type | d.Subtype << 5) &&
-					ChildDevData[d.Number * 8 + 1] == (byte)(0 | (ESupervisionPeriod_Extensions.GetValue(d.SupervisionPeriod) << 5)) &&
-					ChildDevData[d.Number * 8 + 2] == d.RFDeviceParameters &&
-					ChildDevData[d.Number * 8 + 3] == d.AdditionalParametersPtr &&
+					ChildDevData[(d.Number - 1) * 8 + 0] == (byte)(d.Type | d.Subtype << 5) &&
+					ChildDevData[(d.Number - 1) * 8 + 1] == (byte)(0 | (ESupervisionPeriod_Extensions.GetValue(d.SupervisionPeriod) << 5)) &&
+					ChildDevData[(d.Number - 1) * 8 + 2] == d.RFDeviceParameters &&
+					ChildDevData[(d.Number - 1) * 8 + 3] == d.AdditionalParametersPtr &&
 					d.SecretKey[0] == 0x00 &&
 					d.SecretKey[1] == 0x00 &&
 					d.SecretKey[2] == 0x00 &&
 					d.SecretKey[3] == 0x00
 				)
 				{
-					result--;
+					result++;
 				}
 			}
 
@@ -76,19 +77,14 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.MemoryData
 				return true;
 			}
 
-			if (CurrentAddress == MemoryView.LOW_ROM_BASE_ADDRESS)
+			if (CurrentAddress >= MemoryView.LOW_ROM_BASE_ADDRESS && CurrentAddress < 0x6200)
 			{
-				CurrentAddress = 0x6008;
-				return true;
-			}
-
-			if (CurrentAddress >= 0x6008 && CurrentAddress < 0x6200)
-			{
-				// Each pass tests the entry at CurrentAddress, steps 8 bytes, and returns true
-				// when that entry needs writing. The block reported next therefore starts at the
-				// entry after the one tested. Empty slots and unchanged devices are passed over.
+				// Each pass steps 8 bytes to the next entry, tests it, and returns true when that
+				// entry needs writing, so the block reported is the entry tested. Empty slots and
+				// unchanged devices are passed over.
 				do
 				{
+					CurrentAddress += 8;
 					int index = (CurrentAddress - MemoryView.LOW_ROM_BASE_ADDRESS) / 8;
 					var d = SagittariusSystemManager.Instance.GetChildDevice(0, index);
 
@@ -96,7 +92,6 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.MemoryData
 					{
 						if (d.NeedProgramming)
 						{
-							CurrentAddress += 8;
 							return true;
 						}
 
@@ -111,22 +106,16 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.MemoryData
 							d.SecretKey[2] == 0x00 &&
 							d.SecretKey[3] == 0x00;
 
-						CurrentAddress += 8;
-
 						if (!unchanged)
 						{
 							return true;
 						}
 					}
-					else
-					{
-						CurrentAddress += 8;
-					}
 				}
 				while (CurrentAddress < 0x6100);
 
-				// Only entries below 0x6100 are walked; once past them the sequence continues at
-				// 0x6640.
+				// Entries up to 0x6100 (child 32) are walked; once past them the sequence continues
+				// at 0x6640.
 				CurrentAddress = 0x6640;
 				return true;
 			}
