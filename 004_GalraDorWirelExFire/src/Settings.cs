@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.IO;
 
 namespace GalraDor.WirelEx_Fire
 {
@@ -19,5 +21,8 @@ namespace GalraDor.WirelEx_Fire
 		public static int LinksMaxSamples = 100;
 		public static Color Color_Fault = Color.Yellow;
 		public static Color Color_FaultRestored = Color.LightGreen;
+
+		/// <summary>The folder of the devices' PDF manuals, beside the program.</summary>
+		public static string ManualsFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Manuals");
 	}
 }

@@ -129,5 +129,40 @@ namespace Embedded.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void ADevicesManualsFillItsShowManualSubmenu()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "SGWE100_Name_it.pdf"), "");
+            File.WriteAllText(Path.Combine(folder, "SGWE100_Name_en.pdf"), "");
+            string manuals = Settings.ManualsFolder;
+            Settings.ManualsFolder = folder;
+            try
+            {
+                using (MainForm form = new MainForm(Write(Project)))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    DataGridView table = form.SystemPanel.SubsystemDataGridView;
+                    table.Rows[1].Selected = true;
+                    form.SystemPanel.RefreshManuals();
+                    Assert.True(form.SystemPanel.ManualMenuItem.Enabled);
+                    Assert.Equal(new[] { "SGWE100_Name (en)", "SGWE100_Name (it)" },
+                        form.SystemPanel.ManualMenuItem.DropDownItems.Cast<ToolStripItem>().Select(item => item.Text));
+                    table.Rows[3].Selected = true;
+                    form.SystemPanel.RefreshManuals();
+                    Assert.False(form.SystemPanel.ManualMenuItem.Enabled);
+                    Assert.Empty(form.SystemPanel.ManualMenuItem.DropDownItems);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                Settings.ManualsFolder = manuals;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Resources;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 
@@ -146,9 +147,39 @@ namespace GalraDor.WirelEx_Fire.Extension.API
 		}
 	}
 
+	/// <summary>
+	/// A device's manual in one language: the PDF file DeviceName_xx.pdf (xx the two-letter
+	/// language code) in Settings.ManualsFolder.
+	/// </summary>
 	public class UserManualData
 	{
 		public string DeviceName { get; set; }
 		public System.Globalization.CultureInfo Language { get; set; }
+
+		public string FilePath
+		{
+			get { return System.IO.Path.Combine(Settings.ManualsFolder, DeviceName + "_" + Language.TwoLetterISOLanguageName + ".pdf"); }
+		}
+
+		/// <summary>The manuals of a device found in the folder, by language code.</summary>
+		public static UserManualData[] Find(string deviceName)
+		{
+			List<UserManualData> manuals = new List<UserManualData>();
+			if (System.IO.Directory.Exists(Settings.ManualsFolder))
+			{
+				foreach (string file in System.IO.Directory.GetFiles(Settings.ManualsFolder, deviceName + "_??.pdf").OrderBy(f => f))
+				{
+					string code = System.IO.Path.GetFileNameWithoutExtension(file).Substring(deviceName.Length + 1);
+					try
+					{
+						manuals.Add(new UserManualData { DeviceName = deviceName, Language = new System.Globalization.CultureInfo(code) });
+					}
+					catch (System.Globalization.CultureNotFoundException)
+					{
+					}
+				}
+			}
+			return manuals.ToArray();
+		}
 	}
 }

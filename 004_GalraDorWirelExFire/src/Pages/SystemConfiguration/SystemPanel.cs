@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
+using GalraDor.WirelEx_Fire.Extension.API;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 using GalraDor.WirelEx_Fire.InterfaceEvents;
 using GalraDor.WirelEx_Fire.Localization;
@@ -10,7 +12,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 	/// <summary>
 	/// System tab: an ExpanderTableRow for the translator and for each expander, and one
 	/// RouterTableRow per router of the loaded system, rebuilt when a system is loaded or cleared.
-	/// A right click selects a row and opens the device menu (program, clear).
+	/// A right click selects a row and opens the device menu (program, clear, show manual).
 	/// </summary>
 	public class SystemPanel : UserControl
 	{
@@ -22,6 +24,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 				AllowUserToAddRows = false,
 				AllowUserToDeleteRows = false,
 				ReadOnly = true,
+				MultiSelect = false,
 				RowHeadersVisible = false,
 				SelectionMode = DataGridViewSelectionMode.FullRowSelect,
 				AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
@@ -37,13 +40,19 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 			DeviceMenu = new ContextMenuStrip();
 			ProgramMenuItem = (ToolStripMenuItem)DeviceMenu.Items.Add(Menus.Menu_ProgramDevice);
 			ClearMenuItem = (ToolStripMenuItem)DeviceMenu.Items.Add(Menus.Menu_ClearDevice);
+			ManualMenuItem = (ToolStripMenuItem)DeviceMenu.Items.Add(Menus.Menu_ShowDeviceManual);
 			SubsystemDataGridView.ContextMenuStrip = DeviceMenu;
 			SubsystemDataGridView.CellMouseDown += (sender, e) =>
 			{
 				if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
 					SubsystemDataGridView.Rows[e.RowIndex].Selected = true;
 			};
-			DeviceMenu.Opening += (sender, e) => e.Cancel = SelectedDevice == null;
+			DeviceMenu.Opening += (sender, e) =>
+			{
+				e.Cancel = SelectedDevice == null;
+				if (!e.Cancel)
+					RefreshManuals();
+			};
 
 			SystemInterfaceEvents.SystemLoaded += System_Changed;
 			SystemInterfaceEvents.SystemCleared += System_Changed;
@@ -57,6 +66,36 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 		public ToolStripMenuItem ProgramMenuItem { get; private set; }
 
 		public ToolStripMenuItem ClearMenuItem { get; private set; }
+
+		public ToolStripMenuItem ManualMenuItem { get; private set; }
+
+		/// <summary>One item per manual of the selected row's device; disabled when it has none.</summary>
+		public void RefreshManuals()
+		{
+			ManualMenuItem.DropDownItems.Clear();
+			DataGridViewRow row = SubsystemDataGridView.SelectedRows[0];
+			string name = row is ExpanderTableRow ? ((ExpanderTableRow)row).Name : ((RouterTableRow)row).Name;
+			foreach (UserManualData manual in UserManualData.Find(name))
+			{
+				UserManualToolStripItem item = new UserManualToolStripItem(manual);
+				item.Click += ManualItem_Click;
+				ManualMenuItem.DropDownItems.Add(item);
+			}
+			ManualMenuItem.Enabled = ManualMenuItem.DropDownItems.Count > 0;
+		}
+
+		/// <summary>Opens the manual with the system's viewer.</summary>
+		private void ManualItem_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				Process.Start(new ProcessStartInfo(((UserManualToolStripItem)sender).UserManual.FilePath) { UseShellExecute = true });
+			}
+			catch (Exception)
+			{
+				MessageBox.Show(this, Messages.Message_PdfManualVisualizationFault, OEMInfo.ProgramName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
 
 		/// <summary>The device of the selected row, or null.</summary>
 		public NetworkDevice SelectedDevice
