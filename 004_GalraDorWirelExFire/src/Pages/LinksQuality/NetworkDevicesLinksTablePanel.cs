@@ -118,17 +118,7 @@ namespace GalraDor.WirelEx_Fire.Pages.LinksQuality
 	{
 		internal static DataGridView NewTable(params string[] valueColumns)
 		{
-			DataGridView table = new DataGridView
-			{
-				Dock = DockStyle.Fill,
-				AllowUserToAddRows = false,
-				AllowUserToDeleteRows = false,
-				ReadOnly = true,
-				MultiSelect = false,
-				RowHeadersVisible = false,
-				SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-				AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
-			};
+			DataGridView table = PageLayout.NewTable();
 			table.Columns.Add(new DataGridViewImageColumn { Name = "Icon", HeaderText = "" });
 			table.Columns.Add("DeviceName", "Name");
 			foreach (string column in valueColumns)

@@ -17,11 +17,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemCheckDebug
 
 		public SystemCheckForm()
 		{
-			Text = Menus.Menu_SystemConsistencyCheck;
-			Width = 900;
-			Height = 640;
-			StartPosition = FormStartPosition.CenterParent;
-			ShowInTaskbar = false;
+			PageLayout.SetUpWindow(this, Menus.Menu_SystemConsistencyCheck, 900, 640);
 
 			StatusView = new UC_Check_Status { Dock = DockStyle.Top, Height = 60 };
 			ExpandersView = new UC_Prj_Expanders_Vs_Sys_Expanders();

@@ -16,22 +16,13 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 		public AddressPropertiesForm(TranslatorTable.Row row)
 		{
 			this.row = row;
-			Text = row.LoopAddress.ToString();
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MinimizeBox = false;
-			MaximizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			Height = 120;
+			Button ok = PageLayout.SetUpDialog(this, row.LoopAddress.ToString(), 120, (sender, e) => Apply());
 			DevicesComboBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
 			DevicesComboBox.Items.Add("");
 			DevicesComboBox.Items.AddRange(new[] { row.Device }.Where(d => d != null).Concat(row.Table.UnplacedDevices).Select(d => (object)new Item(d)).ToArray());
 			DevicesComboBox.SelectedIndex = row.Device == null ? 0 : 1;
-			Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom };
-			ok.Click += (sender, e) => Apply();
 			Controls.Add(DevicesComboBox);
 			Controls.Add(ok);
-			AcceptButton = ok;
 		}
 
 		public ComboBox DevicesComboBox { get; private set; }

@@ -15,19 +15,10 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 		public DevicePropertiesForm(TranslatorTable.Row row)
 		{
 			this.row = row;
-			Text = "Move device";
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MinimizeBox = false;
-			MaximizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			Height = 120;
+			Button ok = PageLayout.SetUpDialog(this, "Move device", 120, (sender, e) => Move());
 			LoopAddressNumericUpDown = new NumericUpDown { Dock = DockStyle.Top, Minimum = 0, Maximum = 255, Value = row.LoopAddress };
-			Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom };
-			ok.Click += (sender, e) => Move();
 			Controls.Add(LoopAddressNumericUpDown);
 			Controls.Add(ok);
-			AcceptButton = ok;
 		}
 
 		public NumericUpDown LoopAddressNumericUpDown { get; private set; }

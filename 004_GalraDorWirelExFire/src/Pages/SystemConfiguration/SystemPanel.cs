@@ -18,17 +18,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 	{
 		public SystemPanel()
 		{
-			SubsystemDataGridView = new DataGridView
-			{
-				Dock = DockStyle.Fill,
-				AllowUserToAddRows = false,
-				AllowUserToDeleteRows = false,
-				ReadOnly = true,
-				MultiSelect = false,
-				RowHeadersVisible = false,
-				SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-				AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
-			};
+			SubsystemDataGridView = PageLayout.NewTable();
 			SubsystemDataGridView.Columns.Add(new DataGridViewImageColumn { Name = "Icon", HeaderText = "" });
 			SubsystemDataGridView.Columns.Add("DeviceName", "Name");
 			SubsystemDataGridView.Columns.Add("RFAddress", "RF address");

@@ -17,23 +17,10 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration.RemoteConfiguration
 
 		public RemoteAssociationsForm()
 		{
-			Text = Menus.Menu_DetectorRemoteAssociations;
-			Width = 900;
-			Height = 450;
-			StartPosition = FormStartPosition.CenterParent;
-			ShowInTaskbar = false;
+			PageLayout.SetUpWindow(this, Menus.Menu_DetectorRemoteAssociations, 900, 450);
 
-			AssociationsDataGridView = new DataGridView
-			{
-				Dock = DockStyle.Fill,
-				AllowUserToAddRows = false,
-				AllowUserToDeleteRows = false,
-				AllowUserToResizeRows = false,
-				ReadOnly = true,
-				MultiSelect = false,
-				RowHeadersVisible = false,
-				SelectionMode = DataGridViewSelectionMode.FullRowSelect
-			};
+			AssociationsDataGridView = PageLayout.NewTable();
+			AssociationsDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 			AssociationsDataGridView.Columns.AddRange(new AssociationColumns().ColumnArray);
 			AssociationsDataGridView.CellMouseDown += AssociationsDataGridView_CellMouseDown;
 

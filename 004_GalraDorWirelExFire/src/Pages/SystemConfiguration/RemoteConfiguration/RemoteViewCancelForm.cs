@@ -25,9 +25,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration.RemoteConfiguration
 		private RemoteViewCancelForm(SagittariusSystem system)
 		{
 			this.system = system;
-			Text = OEMInfo.ProgramName;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
+			PageLayout.SetUpWindow(this, OEMInfo.ProgramName, Width, Height);
 			Label message = new Label { Text = Messages.DetectorRemoteMessage_CancelAllRememberToProgram, Dock = DockStyle.Top, Height = 40 };
 			AssociationsListBox = new ListBox { Dock = DockStyle.Fill };
 			foreach (MasterDetector detector in system.MasterDetectors.Where(d => d.SlaveModule != null))

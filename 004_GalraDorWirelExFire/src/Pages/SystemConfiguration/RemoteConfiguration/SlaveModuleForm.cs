@@ -10,22 +10,14 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration.RemoteConfiguration
 	{
 		public SlaveModuleForm(SlaveModuleCollection slaveModules)
 		{
-			Text = Localization.Menus.Menu_DetectorRemoteAssociations;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MinimizeBox = false;
-			MaximizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
+			Button ok = PageLayout.SetUpDialog(this, Localization.Menus.Menu_DetectorRemoteAssociations, Height, (sender, e) => Choose());
 			ModulesListBox = new ListBox { Dock = DockStyle.Fill };
 			ModulesListBox.Items.AddRange(slaveModules.Select(m => (object)new Item(m)).ToArray());
 			ModulesListBox.DoubleClick += (sender, e) => Choose();
-			Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom };
-			ok.Click += (sender, e) => Choose();
 			Button cancel = new Button { Text = "Cancel", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
 			Controls.Add(ModulesListBox);
 			Controls.Add(ok);
 			Controls.Add(cancel);
-			AcceptButton = ok;
 			CancelButton = cancel;
 		}
 
