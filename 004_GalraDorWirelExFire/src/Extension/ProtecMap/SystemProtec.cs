@@ -52,7 +52,7 @@ namespace GalraDor.WirelEx_Fire.Extension.ProtecMap
 			CentralNodeProtec centralNode = type.IsTranslator() ? (CentralNodeProtec)new TranslatorProtec() : new ConventionalExpanderProtec();
 			centralNode.Type = type;
 			centralNode.SubType = api.GetNetworkDeviceRFSubtype(worker);
-			centralNode.ReadChildDevices(address => api.GetROMMemoryData(worker, address, ChildTableHalf));
+			centralNode.SetChildDevices(ReadChildTable((address, size) => api.GetROMMemoryData(worker, address, size)));
 			system.CentralNode = centralNode;
 
 			ushort[] addressTable = api.GetStaticAddressTable(worker);
@@ -67,7 +67,7 @@ namespace GalraDor.WirelEx_Fire.Extension.ProtecMap
 				{
 					ExpanderProtec expander = new ExpanderProtec();
 					expander.Type = (ENetworkDeviceType)api.GetRemoteROMMemoryData(worker, AddressTable.ROM_DEVICE_TYPE, 1, rfAddress, number)[0];
-					expander.ReadChildDevices(address => api.GetRemoteROMMemoryData(worker, address, ChildTableHalf, rfAddress, number));
+					expander.SetChildDevices(ReadChildTable((address, size) => api.GetRemoteROMMemoryData(worker, address, size, rfAddress, number)));
 					system.expanders[number] = expander;
 				}
 				catch (Exception e) when (e is NoRemoteAnswerException || e is ArgumentException)
@@ -77,8 +77,16 @@ namespace GalraDor.WirelEx_Fire.Extension.ProtecMap
 			return system;
 		}
 
-		/// <summary>The child table is read in two halves, as a read carries at most 255 bytes.</summary>
-		private const byte ChildTableHalf = Limits.MAX_CHILD_DEVICES_NUMBER * CHILD_ENTRY_SIZE / 2;
+		/// <summary>
+		/// The child table, 8 bytes a child from ROM 0x6008, through read(address, size): in two
+		/// halves, as a read carries at most 255 bytes.
+		/// </summary>
+		internal static byte[] ReadChildTable(Func<ushort, byte, byte[]> read)
+		{
+			const byte half = Limits.MAX_CHILD_DEVICES_NUMBER * CHILD_ENTRY_SIZE / 2;
+			ushort first = AddressTable.ROM_CHILD_DEVICES_RF_TABLE + CHILD_ENTRY_SIZE;
+			return read(first, half).Concat(read((ushort)(first + half), half)).ToArray();
+		}
 	}
 
 	/// <summary>A node read from the unit, with its 32 child device slots (null when erased).</summary>
@@ -93,11 +101,9 @@ namespace GalraDor.WirelEx_Fire.Extension.ProtecMap
 
 		public ChildDeviceProtec[] ChildDevices { get; private set; }
 
-		/// <summary>Reads the child table from ROM 0x6008 through read(address), half a table at a time.</summary>
-		internal void ReadChildDevices(Func<ushort, byte[]> read)
+		/// <summary>Takes the child devices from the child table as read.</summary>
+		internal void SetChildDevices(byte[] table)
 		{
-			ushort first = AddressTable.ROM_CHILD_DEVICES_RF_TABLE + SystemProtec.CHILD_ENTRY_SIZE;
-			byte[] table = read(first).Concat(read((ushort)(first + ChildDevices.Length * SystemProtec.CHILD_ENTRY_SIZE / 2))).ToArray();
 			for (int i = 0; i < ChildDevices.Length; i++)
 			{
 				byte entry = table[i * SystemProtec.CHILD_ENTRY_SIZE];

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using GalraDor.Sagittarius.RS232API;
-using GalraDor.Sagittarius.RS232Protocol;
+using GalraDor.WirelEx_Fire.Extension.ProtecMap;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 using GalraDor.WirelEx_Fire.IO.RS232.MemoryData;
 
@@ -25,11 +25,6 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.Jobs
 			this.device = device;
 			this.clear = clear;
 			WorkerReportsProgress = true;
-		}
-
-		public NetworkDevice Device
-		{
-			get { return device; }
 		}
 
 		public bool IsClearing
@@ -82,16 +77,13 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.Jobs
 				return view.GetEnumerator_RouterProgrammer(out blocksNumber);
 			}
 			ChildEntry.Fill(view, expander);
-			const byte half = Limits.MAX_CHILD_DEVICES_NUMBER * 4;
-			ushort first = AddressTable.ROM_CHILD_DEVICES_RF_TABLE + 8;
 			if (expander is Translator)
 			{
-				byte[] table = api.GetROMMemoryData(this, first, half).Concat(api.GetROMMemoryData(this, (ushort)(first + half), half)).ToArray();
+				byte[] table = SystemProtec.ReadChildTable((address, size) => api.GetROMMemoryData(this, address, size));
 				return view.GetEnumerator_TranslatorProgrammer(table, out blocksNumber);
 			}
-			byte number = (byte)expander.HWNumber;
-			byte[] remote = api.GetRemoteROMMemoryData(this, first, half, expander.RFAddress, number)
-				.Concat(api.GetRemoteROMMemoryData(this, (ushort)(first + half), half, expander.RFAddress, number)).ToArray();
+			byte[] remote = SystemProtec.ReadChildTable((address, size) =>
+				api.GetRemoteROMMemoryData(this, address, size, expander.RFAddress, (byte)expander.HWNumber));
 			return view.GetEnumerator_ExpanderProgrammer(expander, remote, out blocksNumber);
 		}
 

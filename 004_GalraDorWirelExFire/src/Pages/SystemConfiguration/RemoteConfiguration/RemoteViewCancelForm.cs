@@ -27,21 +27,19 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration.RemoteConfiguration
 			this.system = system;
 			PageLayout.SetUpWindow(this, OEMInfo.ProgramName, Width, Height);
 			Label message = new Label { Text = Messages.DetectorRemoteMessage_CancelAllRememberToProgram, Dock = DockStyle.Top, Height = 40 };
-			AssociationsListBox = new ListBox { Dock = DockStyle.Fill };
+			ListBox associations = new ListBox { Dock = DockStyle.Fill };
 			foreach (MasterDetector detector in system.MasterDetectors.Where(d => d.SlaveModule != null))
 			{
-				AssociationsListBox.Items.Add(string.Format("{0} #{1} ({2}) -> {3} #{4} ({5})",
+				associations.Items.Add(string.Format("{0} #{1} ({2}) -> {3} #{4} ({5})",
 					ChildDeviceUtils.GetData(detector.Device).Name, detector.DeviceNumber, detector.ExpanderNumber,
 					ChildDeviceUtils.GetData(detector.SlaveModule.Device).Name, detector.SlaveModule.DeviceNumber, detector.SlaveModule.ExpanderNumber));
 			}
 			Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-			Controls.Add(AssociationsListBox);
+			Controls.Add(associations);
 			Controls.Add(message);
 			Controls.Add(ok);
 			AcceptButton = ok;
 		}
-
-		public ListBox AssociationsListBox { get; private set; }
 
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{

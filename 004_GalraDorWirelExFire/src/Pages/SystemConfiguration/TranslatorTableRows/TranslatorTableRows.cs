@@ -12,14 +12,11 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration.TranslatorTableRows
 	{
 		protected TableRow(TranslatorTable.Row row, object expanderNumber, object deviceNumber, string deviceType, string comment)
 		{
-			TableRowData = row;
 			foreach (object value in new[] { row.LoopAddress.ToString(), expanderNumber, deviceNumber, deviceType, comment })
 			{
 				Cells.Add(new DataGridViewTextBoxCell { Value = value });
 			}
 		}
-
-		public TranslatorTable.Row TableRowData { get; private set; }
 	}
 
 	public class TranslatorTableRow : TableRow
