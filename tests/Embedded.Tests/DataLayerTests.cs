@@ -15,7 +15,6 @@ namespace Embedded.Tests
     {
         public static void LoadProject()
         {
-            DataManager.FollowSystem();
             SagittariusSystem.Instance.Load(WirelExSystemTests.Write(WirelExSystemTests.Project));
         }
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GalraDor.WirelEx_Fire;
 using GalraDor.WirelEx_Fire.Data;
+using GalraDor.WirelEx_Fire.Data.Managers;
 using GalraDor.WirelEx_Fire.Extension.API;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 using GalraDor.WirelEx_Fire.InterfaceEvents;
@@ -26,6 +27,7 @@ namespace Embedded.Tests
 
         public static string Write(string text)
         {
+            DataManager.FollowSystem();
             string path = Path.GetTempFileName();
             File.WriteAllText(path, text);
             return path;
