@@ -54,6 +54,28 @@ namespace Embedded.Tests
                 Assert.Equal(RowType.Module, SagittariusSystem.Instance.TranslatorTable[2].Type);
                 Assert.True(SagittariusSystem.Instance.Translator.NeedProgramming);
 
+                decimal proposed = 0;
+                using (Timer mover = new Timer { Interval = 50 })
+                {
+                    mover.Tick += (sender, e) =>
+                    {
+                        DevicePropertiesForm dialog = Application.OpenForms.OfType<DevicePropertiesForm>().FirstOrDefault();
+                        if (dialog != null)
+                        {
+                            proposed = dialog.LoopAddressNumericUpDown.Value;
+                            dialog.LoopAddressNumericUpDown.Value = 20;
+                            dialog.AcceptButton.PerformClick();
+                        }
+                    };
+                    mover.Start();
+                    grid.Rows[1].Selected = true;
+                    Field<ToolStripMenuItem>(form, "MoveDeviceToolStripMenuItem").PerformClick();
+                }
+                Assert.Equal(10, proposed);
+                DataGridViewRow moved = grid.Rows.Cast<DataGridViewRow>().Single(row => "20".Equals(row.Cells[0].FormattedValue));
+                Assert.Equal(1, moved.Cells[2].Value);
+                Assert.IsType<EmptyTableRow>(grid.Rows[1]);
+
                 Field<ToolStripMenuItem>(form, "ClearTableToolStripMenuItem").PerformClick();
                 Assert.IsType<TranslatorTableRow>(grid.Rows[0]);
                 Assert.All(grid.Rows.Cast<DataGridViewRow>().Skip(1), row => Assert.IsType<EmptyTableRow>(row));

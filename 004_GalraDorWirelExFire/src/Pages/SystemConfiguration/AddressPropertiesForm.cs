@@ -7,7 +7,8 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 {
 	/// <summary>
 	/// Chooses what a translator table row's loop address stands for: one of the translator's
-	/// child devices that no row holds, or nothing; OK when the row changed.
+	/// child devices that no row holds, or nothing; OK when the row changed. Its title is the loop
+	/// address the table shows.
 	/// </summary>
 	public class AddressPropertiesForm : Form
 	{
@@ -16,7 +17,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 		public AddressPropertiesForm(TranslatorTable.Row row)
 		{
 			this.row = row;
-			Button ok = PageLayout.SetUpDialog(this, row.LoopAddress.ToString(), 120, (sender, e) => Apply());
+			Button ok = PageLayout.SetUpDialog(this, (row.LoopAddress - 1).ToString(), 120, (sender, e) => Apply());
 			DevicesComboBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
 			DevicesComboBox.Items.Add("");
 			DevicesComboBox.Items.AddRange(new[] { row.Device }.Where(d => d != null).Concat(row.Table.UnplacedDevices).Select(d => (object)new Item(d)).ToArray());

@@ -6,7 +6,8 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 {
 	/// <summary>
 	/// Moves the device of a translator table row to another loop address; OK when it moved. A
-	/// busy address or one outside the table is refused with a message.
+	/// busy address or one outside the table is refused with a message. Addresses are the ones the
+	/// table shows, one less than TranslatorTable.Row.LoopAddress.
 	/// </summary>
 	public class DevicePropertiesForm : Form
 	{
@@ -16,7 +17,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 		{
 			this.row = row;
 			Button ok = PageLayout.SetUpDialog(this, "Move device", 120, (sender, e) => Move());
-			LoopAddressNumericUpDown = new NumericUpDown { Dock = DockStyle.Top, Minimum = 0, Maximum = 255, Value = row.LoopAddress };
+			LoopAddressNumericUpDown = new NumericUpDown { Dock = DockStyle.Top, Minimum = 0, Maximum = 255, Value = row.LoopAddress - 1 };
 			Controls.Add(LoopAddressNumericUpDown);
 			Controls.Add(ok);
 		}
@@ -25,7 +26,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 
 		private void Move()
 		{
-			TranslatorTable.Row target = row.Table.GetRow((int)LoopAddressNumericUpDown.Value, row.Type);
+			TranslatorTable.Row target = row.Table.GetRow((int)LoopAddressNumericUpDown.Value + 1, row.Type);
 			if (target == row)
 			{
 				DialogResult = DialogResult.Cancel;
