@@ -57,7 +57,7 @@ namespace FireClone
                     saveFileDialog.Filter = "FireClone files (*.fcl)|*.fcl|All files (*.*)|*.*";
                     saveFileDialog.FilterIndex = 1;
                     saveFileDialog.RestoreDirectory = true;
-                    if (saveFileDialog.ShowDialog() == false) return;
+                    if (Application.Current.Dispatcher.Invoke(() => saveFileDialog.ShowDialog()) == false) return;
 
                     string filename = saveFileDialog.FileName;
 

@@ -39,6 +39,7 @@ namespace FireClone
             foreach (var command in args)
             {
                 string[] splitted = command.Split('=');
+                if (splitted.Length < 2) continue;
                 splitted[0] = splitted[0].ToLower();
                 switch (splitted[0])
                 {

@@ -71,7 +71,7 @@ namespace FireClone
 
             foreach (string port in portList)
             {
-                found = port.Contains(Settings.Default.SerialPortName);
+                found = port == Settings.Default.SerialPortName;
                 if (found) break;
             }
 

@@ -59,15 +59,17 @@ namespace FireClone
                     openFileDialog.Filter = "FireClone files (*.fcl)|*.fcl|All files (*.*)|*.*";
                     openFileDialog.FilterIndex = 1;
                     openFileDialog.RestoreDirectory = true;
-                    if (openFileDialog.ShowDialog() == false) return;
+                    if (Application.Current.Dispatcher.Invoke(() => openFileDialog.ShowDialog()) == false) return;
 
                     string filename = openFileDialog.FileName;
                     MemoryImage cloneData = new MemoryImage();
 
                     var bf = new BinaryFormatter();
-                    FileStream ms = File.OpenRead(filename);
-                	cloneData = (MemoryImage)bf.Deserialize(ms);
-                	ms.Close();
+                    bf.Binder = new MemoryImageBinder();
+                    using (FileStream ms = File.OpenRead(filename))
+                    {
+                        cloneData = (MemoryImage)bf.Deserialize(ms);
+                    }
 
                     // Start PC session
                     SagittariusUtils.StartPcSession(CurrentPort, 0x11112222u, 10);

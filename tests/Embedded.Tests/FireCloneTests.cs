@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using FireClone;
 using SagittariusLibrary;
@@ -57,7 +58,16 @@ namespace Embedded.Tests
                 MemoryImage loaded;
                 using (FileStream stream = File.OpenRead(file))
                 {
-                    loaded = (MemoryImage)new BinaryFormatter().Deserialize(stream);
+                    loaded = (MemoryImage)new BinaryFormatter { Binder = new MemoryImageBinder() }.Deserialize(stream);
+                }
+                // a file that holds anything but a memory image is refused before it is built
+                using (FileStream stream = File.Create(file))
+                {
+                    new BinaryFormatter().Serialize(stream, new System.Collections.ArrayList { 1 });
+                }
+                using (FileStream stream = File.OpenRead(file))
+                {
+                    Assert.Throws<SerializationException>(() => new BinaryFormatter { Binder = new MemoryImageBinder() }.Deserialize(stream));
                 }
                 File.Delete(file);
                 byte[] oldSignature = SagittariusUtils.ReadRom(target, Signature, 1, 10);
