@@ -149,7 +149,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
             set
             {
                 _dataSelectionPeriod = value;
-                NotifyPropertyChanged("DataSelectionPeriod");
+                NotifyPropertyChanged("DataSeletionPeriod");
                 NotifyPropertyChanged("XAxisMaximum");
             }
         }

@@ -125,6 +125,8 @@ namespace GalraDor.Sagittarius.RFAnalyze
         /// </summary>
         private void Worker_Completed(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A worker stopped and replaced by a later Start no longer drives the scan.
+            if (sender != worker) return;
             if (running)//if abilita play
             {
                 if (cambiaCanale())
@@ -183,6 +185,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
         private void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Update the UI according to the progress
+            if (sender != worker) return;
             channelRead = e.ProgressPercentage;//canale di lettura
 
             // -1000 and -1001 are sentinel progress values rather than channel indexes; -1000
@@ -383,6 +386,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
             foreach (string a in args)
             {
                 string[] splitarg = a.Split('=');
+                if (splitarg.Length < 2) continue;
                 splitarg[0] = splitarg[0].ToLower();
                 switch (splitarg[0])
                 {

@@ -77,7 +77,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
 
             foreach (string port in numPorte)
             {
-                portFound = port.Contains(Properties.Settings.Default.SerialPortName);
+                portFound = port == Properties.Settings.Default.SerialPortName;
                 if (portFound)
                 {
                     break;
