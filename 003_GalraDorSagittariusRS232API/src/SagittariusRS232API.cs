@@ -1184,7 +1184,7 @@ namespace GalraDor.Sagittarius.RS232API
                 // returns the high nibble of the same byte.
                 byte firmwareVersionHigh = (byte) (answer.Data[0] & 0x0F);
                 // Values below 10 are returned directly. At 10 and above, a second register is
-                // read and combined in.
+                // read and its low nibble placed above this one.
                 if (firmwareVersionHigh < 10)
                 {
                     return firmwareVersionHigh;
@@ -1201,7 +1201,7 @@ namespace GalraDor.Sagittarius.RS232API
                 {
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
-                return (byte) ((byte) (answer.Data[0]&0x0F) << 8 | firmwareVersionHigh);
+                return (byte) ((byte) (answer.Data[0]&0x0F) << 4 | firmwareVersionHigh);
             }
             catch (HighLevelJobCanceledException)
             {
@@ -1247,8 +1247,8 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                // Only 16 link bits exist, in two bytes read big-endian. For example, device 9
-                // tests bit 1 of the second byte.
+                // Only 16 link bits exist, in two bytes, the first for devices 0–7. For example,
+                // device 9 tests bit 1 of the second byte.
                 if ((networkDeviceNumber < 0) || (networkDeviceNumber > 15))
                 {
                     throw new IndexOutOfRangeException("Invalid network device number: " + 
@@ -1367,8 +1367,8 @@ namespace GalraDor.Sagittarius.RS232API
                 if (IsDynamicRouting(thread))
                 {
                     // In dynamic routing, numbers 0–15 are expanders and 16 and above are routers.
-                    // The check rejects only values above 32.
-                    if (networkDeviceNumber > 32)
+                    // The check rejects only values above 31.
+                    if (networkDeviceNumber > 31)
                     {
                         throw new ArgumentException("Invalid network device number");
                     }

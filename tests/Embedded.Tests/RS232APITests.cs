@@ -47,6 +47,9 @@ namespace Embedded.Tests
                 Assert.True(api.IsDynamicRouting(worker));
                 Assert.Equal(5, api.GetNetworkDeviceNumber(worker));
                 Assert.Equal(0, api.GetFirmwareVersion(worker));
+                // an RF firmware nibble of 10 or more takes the next register's low nibble above it
+                DeviceStandIn.Write(api, false, AddressTable.RAM_RF_DEVICE_TYPE, 0x2C, 0x53);
+                Assert.Equal(0x3C, api.GetNetworkDeviceRFFirmwareVersionHigh(worker));
 
                 DeviceStandIn.Write(api, true, AddressTable.ROM_RF_DEVICE_ADDRESS, 0x41);
                 Assert.True(api.IsStaticRouting(worker));
