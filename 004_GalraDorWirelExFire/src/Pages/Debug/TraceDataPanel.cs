@@ -16,6 +16,8 @@ namespace GalraDor.WirelEx_Fire.Pages.Debug
         public TraceDataPanel()
         {
             InitializeComponent();
+            // The listener goes with the panel, so no trace is written to a disposed textbox.
+            Disposed += (sender, e) => CategoryFilter = null;
         }
 
         /// <summary>

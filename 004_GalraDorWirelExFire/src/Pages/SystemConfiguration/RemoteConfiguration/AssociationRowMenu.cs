@@ -85,6 +85,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration.RemoteConfiguration
             }
             
             slaveModuleForm.Close();
+            slaveModuleForm.Dispose();
         }
         
         private void clearMenuItem_Click(object sender, EventArgs e)
