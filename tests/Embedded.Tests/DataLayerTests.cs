@@ -4,7 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using GalraDor.WirelEx_Fire;
 using GalraDor.WirelEx_Fire.Data;
+using GalraDor.WirelEx_Fire.Data.History;
 using GalraDor.WirelEx_Fire.Data.Managers;
+using GalraDor.WirelEx_Fire.Data.Runtime;
 using GalraDor.WirelEx_Fire.Extension.SystemMap;
 using GalraDor.WirelEx_Fire.InterfaceEvents;
 using Xunit;
@@ -32,6 +34,21 @@ namespace Embedded.Tests
             Assert.Equal(new[] { 0, 1, 1 }, Devices(runtime.ChildDeviceAnalogValues));
             Assert.Equal(7, runtime.RFDeviceLinkQuality_Static.Rows.Count);
 
+            // a refused add or reset leaves its table out of load mode
+            Action[] refused =
+            {
+                () => runtime.ChildDeviceAnalogValues.AddDeviceRow(1, 1),
+                () => runtime.ChildDeviceLinkQuality_Dynamic.AddDeviceRow(1, 1),
+                () => runtime.NetworkDeviceLinkQuality_Dynamic.AddDeviceRow(1),
+                () => runtime.ChildDeviceAnalogValues.ResetValues(9, 9),
+                () => runtime.ChildDeviceLinkQuality_Dynamic.ResetChildDeviceValues(9, 9),
+            };
+            foreach (Action action in refused)
+            {
+                Assert.NotNull(Record.Exception(action));
+                Assert.True(runtime.EnforceConstraints);
+            }
+
             ExpanderInterfaceEvents.FireDeviceRemoved(this, new ExpanderSingleEventArgs(1));
             RouterInterfaceEvents.FireDeviceRemoved(this, new RouterSingleEventArgs(0));
             Assert.Equal(new[] { 0, 2 }, Devices(runtime.NetworkDeviceTraffic));
@@ -58,8 +75,8 @@ namespace Embedded.Tests
                 }
                 NetworkDeviceStatusManager.UpdateCurrentStatus(2, FNetworkDeviceStatusFlags.MainPowerSupplyFault, FNetworkDeviceStatusFlags.None);
                 Assert.Equal(FNetworkDeviceStatusFlags.RadioLinkFault, NetworkDeviceStatusManager.GetCurrentStatus(1));
-                // the code keeps LinksMaxSamples + 1 rows: room is made before the new row
-                Assert.Equal(4, NetworkDeviceStatusManager.GetStatusHistory(1).Count);
+                // room is made before the new row, so the history holds LinksMaxSamples rows
+                Assert.Equal(3, NetworkDeviceStatusManager.GetStatusHistory(1).Count);
                 Assert.Equal(1, NetworkDeviceStatusManager.GetStatusHistory(2).Count);
 
                 ChildDeviceStatusManager.UpdateCurrentStatus(1, 2, FChildDeviceStatusFlags.FireAlarm, FChildDeviceStatusFlags.None);
@@ -67,6 +84,12 @@ namespace Embedded.Tests
                 ChildDeviceStatusManager.UpdateCurrentStatus(1, 2, FChildDeviceStatusFlags.Tamper, FChildDeviceStatusFlags.None);
                 Assert.Equal(2, ChildDeviceStatusManager.GetStatusHistory(1, 2).Count);
                 Assert.Equal(0, ChildDeviceStatusManager.GetStatusHistory(1, 1).Count);
+
+                // a row added and not yet accepted goes with the others when the device's history is cleared
+                var history = DataManager.HistoryDataSet.ChildDeviceStatus;
+                history.Rows.Add(history.NewDeviceRow(1, 2, DateTime.Now));
+                ChildDeviceStatusManager.ClearStatusHistory(1, 2);
+                Assert.Equal(0, ChildDeviceStatusManager.GetStatusHistory(1, 2).Count);
 
                 ChildDeviceStatusManager.BulkResetCurrentStatus(1);
                 NetworkDeviceStatusManager.ResetCurrentStatus(1);

@@ -52,8 +52,8 @@ namespace GalraDor.WirelEx_Fire.Data.History
                 if (rowsOfDevice.Count() >= Settings.LinksMaxSamples)
                 {
                     // The oldest rows go first, in Timestamp order. With a limit of 100 and 103
-                    // rows for the device, the 3 oldest are deleted.
-                    var toDelete = rowsOfDevice.Take(rowsOfDevice.Count() - Settings.LinksMaxSamples);
+                    // rows for the device, the 4 oldest are deleted, leaving room for the new row.
+                    var toDelete = rowsOfDevice.Take(rowsOfDevice.Count() - Settings.LinksMaxSamples + 1);
                     // The rows are copied to a list before deleting, so the query is not run again
                     // over rows that are being removed.
                     foreach (var row in toDelete)
@@ -98,7 +98,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                                     row.ChildDeviceNumber == childDeviceNumber
                               select row;
 
-                foreach (var row in rows)
+                foreach (var row in rows.ToList())
                     row.Delete();
 
                 table.EndLoadData();
@@ -121,7 +121,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                               where row.NetworkDeviceNumber == networkDeviceNumber
                               select row;
 
-                foreach (var row in rows)
+                foreach (var row in rows.ToList())
                     row.Delete();
 
                 table.EndLoadData();
@@ -193,7 +193,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                 // Make sure there is room enough for this new row
                 if (rowsOfDevice.Count() >= Settings.LinksMaxSamples)
                 {
-                    var toDelete = rowsOfDevice.Take(rowsOfDevice.Count() - Settings.LinksMaxSamples);
+                    var toDelete = rowsOfDevice.Take(rowsOfDevice.Count() - Settings.LinksMaxSamples + 1);
                     foreach (var row in toDelete)
                         rowsToDelete.Add(row);
                     foreach (var row in rowsToDelete)
@@ -228,7 +228,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                                     row.ChildDeviceNumber == childDeviceNumber
                               select row;
 
-                foreach (var row in rows)
+                foreach (var row in rows.ToList())
                     row.Delete();
 
                 table.EndLoadData();
@@ -248,7 +248,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                               where row.NetworkDeviceNumber == networkDeviceNumber
                               select row;
 
-                foreach (var row in rows)
+                foreach (var row in rows.ToList())
                     row.Delete();
 
                 table.EndLoadData();
@@ -302,7 +302,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                 // Make sure there is room enough for this new row
                 if (rowsOfDevice.Count() >= Settings.LinksMaxSamples)
                 {
-                    var toDelete = rowsOfDevice.Take(rowsOfDevice.Count() - Settings.LinksMaxSamples);
+                    var toDelete = rowsOfDevice.Take(rowsOfDevice.Count() - Settings.LinksMaxSamples + 1);
                     foreach (var row in toDelete)
                         rowsToDelete.Add(row);
                     foreach (var row in rowsToDelete)
@@ -337,7 +337,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                                     row.ChildDeviceNumber == childDeviceNumber
                               select row;
 
-                foreach (var row in rows)
+                foreach (var row in rows.ToList())
                     row.Delete();
 
                 table.EndLoadData();
@@ -357,7 +357,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                               where row.NetworkDeviceNumber == networkDeviceNumber
                               select row;
 
-                foreach (var row in rows)
+                foreach (var row in rows.ToList())
                     row.Delete();
 
                 table.EndLoadData();
@@ -432,7 +432,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                 // Make sure there is room enough for this new row
                 if (rowsOfDevice.Count() >= Settings.LinksMaxSamples)
                 {
-                    var toDelete = rowsOfDevice.Take(rowsOfDevice.Count() - Settings.LinksMaxSamples);
+                    var toDelete = rowsOfDevice.Take(rowsOfDevice.Count() - Settings.LinksMaxSamples + 1);
                     foreach (var row in toDelete)
                         rowsToDelete.Add(row);
 
@@ -469,7 +469,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
                               where row.NetworkDeviceNumber == networkDeviceNumber
                               select row;
 
-                foreach (var row in rows)
+                foreach (var row in rows.ToList())
                     row.Delete();
 
                 table.EndLoadData();

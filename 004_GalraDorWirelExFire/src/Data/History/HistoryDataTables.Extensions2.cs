@@ -7,7 +7,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
 {
     /// <summary>
     /// Housekeeping shared by the history tables below, done as in HistoryDataTables.Extensions:
-    /// the device's oldest rows are deleted to keep Settings.LinksMaxSamples before a new row,
+    /// the device's oldest rows are deleted so that with a new row it keeps Settings.LinksMaxSamples,
     /// and rows of one device that share a timestamp are numbered 0, 1, ...
     /// </summary>
     internal static class HistoryRows
@@ -24,7 +24,7 @@ namespace GalraDor.WirelEx_Fire.Data.History
             }
             if (ordered.Length >= Settings.LinksMaxSamples)
             {
-                foreach (DataRow row in ordered.Take(ordered.Length - Settings.LinksMaxSamples))
+                foreach (DataRow row in ordered.Take(ordered.Length - Settings.LinksMaxSamples + 1))
                     row.Delete();
             }
             table.EndLoadData();

@@ -33,7 +33,10 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
                 // The query is deferred, so it runs here under the lock against the current rows.
                 if (rows.Count() > 0)
+                {
+                    table.EndLoadData();
                     throw new DuplicateNameException();
+                }
 
                 // add
                 RuntimeDataSet.ChildDeviceAnalogValuesRow childDeviceAnalogValuesRow = table.NewChildDeviceAnalogValuesRow();
@@ -106,10 +109,15 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
                           row.ChildDeviceNumber == childDeviceNumber
                     select row;
 
-                rows.First().ResetValues();
-
-                // reset
-                table.EndLoadData();
+                try
+                {
+                    rows.First().ResetValues();
+                }
+                finally
+                {
+                    // reset
+                    table.EndLoadData();
+                }
                 table.AcceptChanges();
             }
         }

@@ -33,7 +33,10 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
                 // The deferred query is evaluated at Count, inside the lock.
                 if (rows.Count() > 0)
+                {
+                    table.EndLoadData();
                     throw new DuplicateNameException();
+                }
 
                 // add
                 RuntimeDataSet.ChildDeviceLinkQuality_DynamicRow accDeviceAnalogValuesRow = table.NewChildDeviceLinkQuality_DynamicRow();
@@ -106,10 +109,15 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
                           row.ChildDeviceNumber == childDeviceNumber
                     select row;
 
-                rows.First().ResetValues();
-
-                // reset
-                table.EndLoadData();
+                try
+                {
+                    rows.First().ResetValues();
+                }
+                finally
+                {
+                    // reset
+                    table.EndLoadData();
+                }
                 table.AcceptChanges();
             }
         }

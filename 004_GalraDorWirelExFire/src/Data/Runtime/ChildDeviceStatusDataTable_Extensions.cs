@@ -33,7 +33,10 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
                 // The query only runs here, at Count, so it sees the rows present under the lock.
                 if (rows.Count() > 0)
+                {
+                    table.EndLoadData();
                     throw new DuplicateNameException();
+                }
 
                 // add
                 RuntimeDataSet.ChildDeviceStatusRow childDeviceAnalogValuesRow = table.NewChildDeviceStatusRow();
@@ -106,10 +109,15 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
                           row.ChildDeviceNumber == childDeviceNumber
                     select row;
 
-                rows.First().ResetValues();
-
-                // reset
-                table.EndLoadData();
+                try
+                {
+                    rows.First().ResetValues();
+                }
+                finally
+                {
+                    // reset
+                    table.EndLoadData();
+                }
                 table.AcceptChanges();
             }
         }

@@ -18,7 +18,7 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
 				var rows = table.AsEnumerable().Where( row => row.NetworkDeviceNumber == networkDeviceNumber );
 				// Throws DuplicateNameException if a row for this number already exists.
-				if ( rows.Count() > 0 ) throw new global::System.Data.DuplicateNameException();
+				if ( rows.Count() > 0 ) { table.EndLoadData(); throw new global::System.Data.DuplicateNameException(); }
 
 				RuntimeDataSet.NetworkDeviceLinkQuality_DynamicRow newRow = table.NewNetworkDeviceLinkQuality_DynamicRow();
 				newRow.NetworkDeviceNumber = networkDeviceNumber;
@@ -65,9 +65,8 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
 				var rows = table.AsEnumerable().Where( row => row.NetworkDeviceNumber == networkDeviceNumber );
 				// First() throws InvalidOperationException when no row has this number.
-				rows.First().ResetValues();
-
-				table.EndLoadData();
+				try { rows.First().ResetValues(); }
+				finally { table.EndLoadData(); }
 				table.AcceptChanges();
 			}
 		}

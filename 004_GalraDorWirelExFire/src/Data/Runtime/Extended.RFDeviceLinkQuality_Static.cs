@@ -17,7 +17,7 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 
 				var rows = table.AsEnumerable().Where( row => (row.NetworkDeviceNumber == networkDeviceNumber) && (row.ChildDeviceNumber == 0) );
 				// Throws DuplicateNameException if this network device already has its row.
-				if ( rows.Count() > 0 ) throw new global::System.Data.DuplicateNameException();
+				if ( rows.Count() > 0 ) { table.EndLoadData(); throw new global::System.Data.DuplicateNameException(); }
 
 				RuntimeDataSet.RFDeviceLinkQuality_StaticRow newRow = table.NewRFDeviceLinkQuality_StaticRow();
 				newRow.NetworkDeviceNumber		= networkDeviceNumber;
@@ -58,7 +58,7 @@ namespace GalraDor.WirelEx_Fire.Data.Runtime
 				// Because the network device row uses child number 0, passing childDeviceNumber 0
 				// throws DuplicateNameException once that network device has been added.
 				var rows = table.AsEnumerable().Where( row => (row.NetworkDeviceNumber == networkDeviceNumber) && (row.ChildDeviceNumber == childDeviceNumber) );
-				if ( rows.Count() > 0 ) throw new global::System.Data.DuplicateNameException();
+				if ( rows.Count() > 0 ) { table.EndLoadData(); throw new global::System.Data.DuplicateNameException(); }
 
 				RuntimeDataSet.RFDeviceLinkQuality_StaticRow newRow = table.NewRFDeviceLinkQuality_StaticRow();
 				newRow.NetworkDeviceNumber		= networkDeviceNumber;
