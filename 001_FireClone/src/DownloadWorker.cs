@@ -74,9 +74,9 @@ namespace FireClone
                     }
 
                     MemoryImage clone = new MemoryImage();
-                    foreach (int address in SagittariusUtils.ROMAddresses(64))
+                    foreach (int address in SagittariusUtils.ROMAddresses(SagittariusUtils.CLONE_BLOCK_SIZE))
                     {
-                        byte[] data = SagittariusUtils.ReadRom(CurrentPort, (ushort)address, 64, 10);
+                        byte[] data = SagittariusUtils.ReadRom(CurrentPort, (ushort)address, SagittariusUtils.CLONE_BLOCK_SIZE, 10);
                         if (data != null)
                         {
                             iProgress++;
@@ -85,10 +85,10 @@ namespace FireClone
                         }
                     }
 
-                    FileStream ms = File.Create(filename);
-            		var bf = new BinaryFormatter();
-                	bf.Serialize(ms, clone);
-                	ms.Close();
+                    FileStream stream = File.Create(filename);
+                    var bf = new BinaryFormatter();
+                    bf.Serialize(stream, clone);
+                    stream.Close();
 
                     MessageBox.Show(Resources.ResourceManager.GetString("EndOfCopy"), Settings.Default.SoftwareName + " - Copy to file", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     ReportProgress(iProgress, "End of copy!!!\r\n" +

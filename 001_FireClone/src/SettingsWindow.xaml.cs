@@ -19,8 +19,6 @@ namespace FireClone
         {
             InitializeComponent();
 
-            CultureInfo.GetCultures(CultureTypes.ReplacementCultures);
-
             SetFromResources();
             CheckVerifyCheckbox();
             FindComPorts();
@@ -113,8 +111,6 @@ namespace FireClone
             var sortedDict =
                 from entry in cultureList orderby entry.Value
                 select entry;
-
-            selectedLanguage.DataContext = sortedDict;
 
             selectedLanguage.DataContext = sortedDict;
 

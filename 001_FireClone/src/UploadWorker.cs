@@ -62,13 +62,13 @@ namespace FireClone
                     if (Application.Current.Dispatcher.Invoke(() => openFileDialog.ShowDialog()) == false) return;
 
                     string filename = openFileDialog.FileName;
-                    MemoryImage cloneData = new MemoryImage();
+                    MemoryImage cloneData;
 
                     var bf = new BinaryFormatter();
                     bf.Binder = new MemoryImageBinder();
-                    using (FileStream ms = File.OpenRead(filename))
+                    using (FileStream stream = File.OpenRead(filename))
                     {
-                        cloneData = (MemoryImage)bf.Deserialize(ms);
+                        cloneData = (MemoryImage)bf.Deserialize(stream);
                     }
 
                     // Start PC session
@@ -95,10 +95,9 @@ namespace FireClone
                         return;
                     }
 
-                    MemoryItem item = new MemoryItem();
                     for (int i = 0; i < cloneData.Size; i++)
                     {
-                        item = cloneData.GetRow(i);
+                        MemoryItem item = cloneData.GetRow(i);
                         if (Settings.Default.VerifyWrittenData)
                         {
                             SagittariusUtils.WriteVerifyRom(CurrentPort, (ushort)item.Address, item.GetBuffer(), 10);
