@@ -5,6 +5,7 @@ using System.IO.Ports;
 using System.Threading;
 using System.Globalization;
 using SagittariusLibrary;
+using GalraDor.Sagittarius.RS232Protocol;
 
 namespace GalraDor.Sagittarius.RFAnalyze
 {
@@ -97,7 +98,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
                 }
 
                 SagittariusUtils.StartPcSession(port, 0x11112222, maxBufferData);
-                originalChannel = (byte)SagittariusUtils.ReadRom(port, 0x6004, 1, maxBufferData)[0];
+                originalChannel = SagittariusUtils.ReadRom(port, 0x6004, 1, maxBufferData)[0];
                 SagittariusUtils.WriteRom(port, 0x6004, new byte[] { numCanale }, maxBufferData);
 
                 readingStartedAt = DateTime.Now;
@@ -126,7 +127,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
                             Thread.Sleep(1);
                             instantReading = DateTime.Now;
                             //Leggo memoria operativa
-                            int val = (int)SagittariusUtils.ReadRam(port, 0xC7, 1, 3)[0];
+                            int val = SagittariusUtils.ReadRam(port, AddressTable.RAM_RSSI_CURRENT, 1, 3)[0];
                             //Storing the reading
                             buffer[bufPosition, 0] = val;
                             span = instantReading - readingStartedAt;

@@ -171,9 +171,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
             DataPlot = new PlotModel();
             for (int i = 0; i < maxCanali * 2; i++)
             {
-                LineSeries tmp = new LineSeries();
-                tmp.Color = palette[i];
-                DataPlot.Series.Add(tmp);                
+                DataPlot.Series.Add(new LineSeries { Color = palette[i] });
             }
             // No axis exists yet, so updateYAxis only invalidates the plot here.
             Unit_RSSI = false;
@@ -191,10 +189,10 @@ namespace GalraDor.Sagittarius.RFAnalyze
                 
                 for (int i = 0; i < maxCanali; i++)
                 {
-                    if ((DataPlot.Series[i] as LineSeries).IsVisible)
+                    if (DataPlot.Series[i].IsVisible)
                     {
-                        ((DataPlot.Series[i] as LineSeries).IsVisible) = false;
-                        ((DataPlot.Series[i + maxCanali] as LineSeries).IsVisible) = true;
+                        DataPlot.Series[i].IsVisible = false;
+                        DataPlot.Series[i + maxCanali].IsVisible = true;
                     }
                 }
             }
@@ -202,10 +200,10 @@ namespace GalraDor.Sagittarius.RFAnalyze
             {
                 for (int i = maxCanali; i < maxCanali * 2; i++)
                 {
-                    if ((DataPlot.Series[i] as LineSeries).IsVisible)
+                    if (DataPlot.Series[i].IsVisible)
                     {
-                        ((DataPlot.Series[i] as LineSeries).IsVisible) = false;
-                        ((DataPlot.Series[i - maxCanali] as LineSeries).IsVisible) = true;
+                        DataPlot.Series[i].IsVisible = false;
+                        DataPlot.Series[i - maxCanali].IsVisible = true;
                     }
                 }
             }

@@ -70,7 +70,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
             // with new data set, clear previous data
             for (int i = 0; i < currentModel.maxCanali*2; i++)
             {
-                ((OxyPlot.Series.DataPointSeries)(currentModel.DataPlot.Series[i] as OxyPlot.Series.LineSeries)).Points.Clear();
+                ((OxyPlot.Series.LineSeries)currentModel.DataPlot.Series[i]).Points.Clear();
             }
             //crea la porta e setta i valori
             using (port)
@@ -216,8 +216,8 @@ namespace GalraDor.Sagittarius.RFAnalyze
             {
                 actualChannel = channelRead;
                 // canale di lettura to zero
-                ((OxyPlot.Series.DataPointSeries)(currentModel.DataPlot.Series[actualChannel] as OxyPlot.Series.LineSeries)).Points.Clear();
-                ((OxyPlot.Series.DataPointSeries)(currentModel.DataPlot.Series[actualChannel + currentModel.maxCanali] as OxyPlot.Series.LineSeries)).Points.Clear();
+                ((OxyPlot.Series.LineSeries)currentModel.DataPlot.Series[actualChannel]).Points.Clear();
+                ((OxyPlot.Series.LineSeries)currentModel.DataPlot.Series[actualChannel + currentModel.maxCanali]).Points.Clear();
                 StatusBar.Text = String.Format(RFAnalyze.Properties.Resources.ReadingChannel, actualChannel + 1, RFAnalyze.Properties.Settings.Default.Frequency);
             }
             for (int i = 0; i < resultmat.GetLength(0); i++)
@@ -227,8 +227,8 @@ namespace GalraDor.Sagittarius.RFAnalyze
                 // column 0 is the raw value.
                 if (resultmat[i, 1] != 0 && resultmat[i, 0] != 0) //se sono diverse da zero le aggiunge sul plot                
                 {
-                    ((OxyPlot.Series.DataPointSeries)(currentModel.DataPlot.Series[actualChannel] as OxyPlot.Series.LineSeries)).Points.Add(new OxyPlot.DataPoint(resultmat[i, 1] / 1000.0, resultmat[i, 0]));
-                    ((OxyPlot.Series.DataPointSeries)(currentModel.DataPlot.Series[actualChannel + currentModel.maxCanali] as OxyPlot.Series.LineSeries)).Points.Add(new OxyPlot.DataPoint(resultmat[i, 1] / 1000.0, convertRssiToDbm(resultmat[i, 0])));
+                    ((OxyPlot.Series.LineSeries)currentModel.DataPlot.Series[actualChannel]).Points.Add(new OxyPlot.DataPoint(resultmat[i, 1] / 1000.0, resultmat[i, 0]));
+                    ((OxyPlot.Series.LineSeries)currentModel.DataPlot.Series[actualChannel + currentModel.maxCanali]).Points.Add(new OxyPlot.DataPoint(resultmat[i, 1] / 1000.0, convertRssiToDbm(resultmat[i, 0])));
                 }
             }      
             currentModel.DataPlot.InvalidatePlot(false); 
@@ -292,7 +292,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
         }
         private void setVis(int channel, Boolean visible)
         {
-            (currentModel.DataPlot.Series[channel] as OxyPlot.Series.LineSeries).IsVisible = visible;
+            currentModel.DataPlot.Series[channel].IsVisible = visible;
             // Indexes 7 and up are the dBm copies of the channels.
             if (channel >= 7)
             {
@@ -354,7 +354,6 @@ namespace GalraDor.Sagittarius.RFAnalyze
             Exit.Header = RFAnalyze.Properties.Resources.Exit;
             Settings.Header = RFAnalyze.Properties.Resources.Settings;
             Options.Header = RFAnalyze.Properties.Resources.Options;
-            Settings.Header = RFAnalyze.Properties.Resources.Settings;
             Help.Header = RFAnalyze.Properties.Resources.Help;
             About.Header = RFAnalyze.Properties.Resources.About;
             currentModel.updateYAxis();
@@ -407,8 +406,7 @@ namespace GalraDor.Sagittarius.RFAnalyze
                             RFAnalyze.Properties.Settings.Default.SerialPortName = splitarg[1];
                         break;
                     case "/fband":
-                        string f = splitarg[1] + " Mhz";
-                        RFAnalyze.Properties.Settings.Default.Frequency = f;
+                        RFAnalyze.Properties.Settings.Default.Frequency = splitarg[1] + " Mhz";
                         break;
                 }
             }

@@ -19,7 +19,6 @@ namespace GalraDor.Sagittarius.RFAnalyze
         public SettingsWindow()
         {
             InitializeComponent();
-            CultureInfo.GetCultures(CultureTypes.ReplacementCultures);
 
             SetFromResources();
             FindComPorts();
@@ -132,8 +131,6 @@ namespace GalraDor.Sagittarius.RFAnalyze
             }
             // Sorted by the displayed name, not by culture code.
             var sortedCultures = from entry in localeCultures orderby entry.Value ascending select entry;
-            selectedLanguage.DataContext = sortedCultures;
-
             selectedLanguage.DataContext = sortedCultures;
 
             // A stored "en" selects the "" entry, because English is represented by the invariant

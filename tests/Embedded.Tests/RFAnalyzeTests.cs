@@ -1,7 +1,6 @@
 using System.Linq;
 using GalraDor.Sagittarius.RFAnalyze;
 using OxyPlot.Axes;
-using OxyPlot.Series;
 using Xunit;
 
 namespace Embedded.Tests
@@ -10,7 +9,7 @@ namespace Embedded.Tests
     {
         private static int[] Visible(MainViewModel model)
         {
-            return Enumerable.Range(0, model.maxCanali * 2).Where(i => ((LineSeries)model.DataPlot.Series[i]).IsVisible).ToArray();
+            return Enumerable.Range(0, model.maxCanali * 2).Where(i => model.DataPlot.Series[i].IsVisible).ToArray();
         }
 
         [Fact]
@@ -20,7 +19,7 @@ namespace Embedded.Tests
             // the time and Y axes, as MainWindow adds them
             model.DataPlot.Axes.Add(new LinearAxis { Position = AxisPosition.Bottom });
             model.DataPlot.Axes.Add(new LinearAxis { Position = AxisPosition.Left });
-            ((LineSeries)model.DataPlot.Series[9]).IsVisible = false;
+            model.DataPlot.Series[9].IsVisible = false;
 
             model.Unit_RSSI = true;
             Assert.Equal(new[] { 0, 1, 3, 4, 5, 6 }, Visible(model));
