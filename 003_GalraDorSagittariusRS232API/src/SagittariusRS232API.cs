@@ -128,12 +128,12 @@ namespace GalraDor.Sagittarius.RS232API
                         jobCanceled = true;
                         break;
                     }
-                    Thread.Sleep(GalraDor.Sagittarius.RS232API.Settings.WAIT_TEST_CONNECTION);
+                    Thread.Sleep(Settings.WAIT_TEST_CONNECTION);
                     // The elapsed time is counted from the sleep intervals only, so the real wait
                     // is longer by the time each poll takes. For example, with a 500 ms wait and a
                     // 10000 ms timeout, the loop gives up after the 21st sleep.
-                    timerCounter += GalraDor.Sagittarius.RS232API.Settings.WAIT_TEST_CONNECTION;
-                    if (timerCounter > GalraDor.Sagittarius.RS232API.Settings.TIMEOUT_TEST_CONNECTION)
+                    timerCounter += Settings.WAIT_TEST_CONNECTION;
+                    if (timerCounter > Settings.TIMEOUT_TEST_CONNECTION)
                     {
                         throw new NoAnswerException();
                     }
@@ -309,7 +309,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_DEVICE_TYPE, 1);
+                    AddressTable.ROM_DEVICE_TYPE, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -332,7 +332,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createWriteToROMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_DEVICE_TYPE, new Byte[] { deviceType });
+                    AddressTable.ROM_DEVICE_TYPE, new Byte[] { deviceType });
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -354,7 +354,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_SYSTEM_CODE, 2);
+                    AddressTable.ROM_SYSTEM_CODE, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -386,7 +386,7 @@ namespace GalraDor.Sagittarius.RS232API
                 if (IsDynamicRouting(thread))
                 {
                     IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                        GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_RF_DEVICE_ADDRESS, 1);
+                        AddressTable.ROM_RF_DEVICE_ADDRESS, 1);
                     
                     IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                
@@ -404,7 +404,7 @@ namespace GalraDor.Sagittarius.RS232API
                 else
                 {
                     IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                        GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_RF_DEVICE_TYPE, 1);
+                        AddressTable.ROM_RF_DEVICE_TYPE, 1);
                     IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                     if (answer == null)
                     {
@@ -429,7 +429,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_RF_DEVICE_ADDRESS, 2);
+                    AddressTable.ROM_RF_DEVICE_ADDRESS, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -470,7 +470,7 @@ namespace GalraDor.Sagittarius.RS232API
 
                 // For example, a byte of 0xE5 compared with a mask of 0xE0 matches, and its device
                 // number is 5.
-                if ((answer.Data[0] & 0xE0) == GalraDor.Sagittarius.RS232Protocol.AddressTable.DYNAMIC_ROUTING_MASK)
+                if ((answer.Data[0] & AddressTable.DYNAMIC_ROUTING_MASK) == AddressTable.DYNAMIC_ROUTING_MASK)
                 {
                     return true;
                 }
@@ -495,7 +495,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_FIRMWARE_VERSION, 1);
+                    AddressTable.ROM_FIRMWARE_VERSION, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -723,7 +723,7 @@ namespace GalraDor.Sagittarius.RS232API
                 bool isReadBack = false;
                 int retriesCounter = 0;
                 IRequestPacket request = RequestPacketFactory.createWriteToROMPacket(
-                    (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_CHILD_DEVICES_RF_TABLE + 8 * childDeviceNumber), parameters);
+                    (UInt16)(AddressTable.ROM_CHILD_DEVICES_RF_TABLE + 8 * childDeviceNumber), parameters);
                 while (!isReadBack)
                 {
                     if (thread.CancellationPending == true)
@@ -749,7 +749,7 @@ namespace GalraDor.Sagittarius.RS232API
                         }
                         //-- leggo il dato scritto per verfica congruità dello stesso
                         IRequestPacket readRequest = RequestPacketFactory.createReadFromROMPacket(
-                            (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_CHILD_DEVICES_RF_TABLE + 8 * childDeviceNumber),
+                            (UInt16)(AddressTable.ROM_CHILD_DEVICES_RF_TABLE + 8 * childDeviceNumber),
                             (byte)parameters.Length);
                         IAnswerPacket readAnswer = sagittariusInterface.Execute(thread, readRequest, false);
                         if (readAnswer == null)
@@ -800,7 +800,7 @@ namespace GalraDor.Sagittarius.RS232API
                 bool isReadBack = false;
                 int retriesCounter = 0;
                 IRequestPacket request = RequestPacketFactory.createWriteToROMPacket(
-                    (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_CHILD_DEVICE_PARAMETERS + 3 * childDeviceNumber), parameters);
+                    (UInt16)(AddressTable.ROM_CHILD_DEVICE_PARAMETERS + 3 * childDeviceNumber), parameters);
                 while (!isReadBack)
                 {
                     if (thread.CancellationPending == true)
@@ -826,7 +826,7 @@ namespace GalraDor.Sagittarius.RS232API
                         }
                         //-- leggo il dato scritto per verfica congruità dello stesso
                         IRequestPacket readRequest = RequestPacketFactory.createReadFromROMPacket(
-                            (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_CHILD_DEVICE_PARAMETERS + 3 * childDeviceNumber),
+                            (UInt16)(AddressTable.ROM_CHILD_DEVICE_PARAMETERS + 3 * childDeviceNumber),
                             (byte)parameters.Length);
 
                         IAnswerPacket readAnswer = sagittariusInterface.Execute(thread, readRequest, false);
@@ -875,7 +875,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                    (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_EVENTS + 8 * eventPointer),
+                    (UInt16)(AddressTable.ROM_EVENTS + 8 * eventPointer),
                     8);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
@@ -906,7 +906,7 @@ namespace GalraDor.Sagittarius.RS232API
                 UInt16[] addressTable = new UInt16[AddressTable.ADDRESS_TABLE_SIZE];
 
                 IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_ADDRESS_TABLE, 32);
+                    AddressTable.ROM_ADDRESS_TABLE, 2 * AddressTable.ADDRESS_TABLE_SIZE);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -917,7 +917,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                for (int i = 0; i<16; i++)
+                for (int i = 0; i < AddressTable.ADDRESS_TABLE_SIZE; i++)
                 {
                     addressTable[i] = (UInt16)((answer.Data[2*i] << 8) + answer.Data[2*i+1]);
                 }
@@ -941,7 +941,7 @@ namespace GalraDor.Sagittarius.RS232API
                 Byte[] addressTable = new Byte[2 * AddressTable.ADDRESS_TABLE_SIZE];
 
                 IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_ADDRESS_TABLE, 32);
+                    AddressTable.ROM_ADDRESS_TABLE, 2 * AddressTable.ADDRESS_TABLE_SIZE);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -952,13 +952,13 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < AddressTable.ADDRESS_TABLE_SIZE; i++)
                 {
                     addressTable[i] = answer.Data[2 * i];
                 }
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < AddressTable.ADDRESS_TABLE_SIZE; i++)
                 {
-                    addressTable[i+16] = answer.Data[2 * i + 1];
+                    addressTable[i + AddressTable.ADDRESS_TABLE_SIZE] = answer.Data[2 * i + 1];
                 }
 
                 return addressTable;
@@ -981,7 +981,7 @@ namespace GalraDor.Sagittarius.RS232API
             bool result = false;
 
             IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_DEVICE_SERIAL_NUMBER, 1);
+                AddressTable.RAM_DEVICE_SERIAL_NUMBER, 1);
 
             //-- eseguo il test di connessione
             IAnswerPacket answer = sagittariusInterface.TryExecute(request);
@@ -1002,7 +1002,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_STATUS1, 1);
+                    AddressTable.RAM_STATUS1, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1026,7 +1026,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_STATUS1, 1);
+                    AddressTable.RAM_STATUS1, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1052,7 +1052,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_RF_DEVICE_TYPE, 1);
+                    AddressTable.RAM_RF_DEVICE_TYPE, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1076,7 +1076,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_RF_DEVICE_TYPE, 1);
+                    AddressTable.RAM_RF_DEVICE_TYPE, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1090,13 +1090,13 @@ namespace GalraDor.Sagittarius.RS232API
                 // A low nibble below 10 means there is no subtype, and 0 is returned without a
                 // second read. Otherwise the subtype is the high nibble of
                 // RAM_TOTAL_CHILD_DEVICES_NUMBER.
-                if ((byte)(answer.Data[0] & 0x0F) < 10)
+                if ((answer.Data[0] & 0x0F) < 10)
                 {
                     return 0;
                 }
 
                 request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_TOTAL_CHILD_DEVICES_NUMBER, 1);
+                    AddressTable.RAM_TOTAL_CHILD_DEVICES_NUMBER, 1);
                 answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1125,7 +1125,7 @@ namespace GalraDor.Sagittarius.RS232API
                 addressToSet[0] = (Byte) (address >> 8);
                 addressToSet[1] = (Byte) (address & 0xFF);
                 IRequestPacket request = RequestPacketFactory.createWriteToRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_THIS_DEVICE_ADDRESS, addressToSet);
+                    AddressTable.RAM_THIS_DEVICE_ADDRESS, addressToSet);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1147,7 +1147,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createWriteToRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_CHILD_DEVICE_PARAMETERS, parameters);
+                    AddressTable.RAM_CHILD_DEVICE_PARAMETERS, parameters);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1169,7 +1169,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_RF_DEVICE_TYPE, 1);
+                    AddressTable.RAM_RF_DEVICE_TYPE, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1191,7 +1191,7 @@ namespace GalraDor.Sagittarius.RS232API
                 }
 
                 request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_TOTAL_CHILD_DEVICES_NUMBER, 1);
+                    AddressTable.RAM_TOTAL_CHILD_DEVICES_NUMBER, 1);
                 answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1201,7 +1201,7 @@ namespace GalraDor.Sagittarius.RS232API
                 {
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
-                return (byte) ((byte) (answer.Data[0]&0x0F) << 4 | firmwareVersionHigh);
+                return (byte) ((answer.Data[0]&0x0F) << 4 | firmwareVersionHigh);
             }
             catch (HighLevelJobCanceledException)
             {
@@ -1214,7 +1214,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_FIRMWARE_VERSION, 1);
+                    AddressTable.RAM_FIRMWARE_VERSION, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1255,7 +1255,7 @@ namespace GalraDor.Sagittarius.RS232API
                                                         networkDeviceNumber + " (range 0 - 15)");
                 }
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LINK_STATUS1, 2);
+                    AddressTable.RAM_LINK_STATUS1, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1284,7 +1284,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_CHILD_DEVICE_PARAMETERS, 1);
+                    AddressTable.RAM_CHILD_DEVICE_PARAMETERS, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1307,7 +1307,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_CHILD_DEVICE_SUBTYPE, 1);
+                    AddressTable.RAM_CHILD_DEVICE_SUBTYPE, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1331,7 +1331,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_CHILD_DEVICE_SECRET_KEY, 4);
+                    AddressTable.RAM_CHILD_DEVICE_SECRET_KEY, 4);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1377,7 +1377,7 @@ namespace GalraDor.Sagittarius.RS232API
                         //-- espansore
                         // eseguo la lettura dell'indirizzo
                         IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                            (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_ADDRESS_TABLE + networkDeviceNumber * 2), 1);
+                            (UInt16)(AddressTable.ROM_ADDRESS_TABLE + networkDeviceNumber * 2), 1);
                         IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                         if (answer == null)
                         {
@@ -1394,7 +1394,7 @@ namespace GalraDor.Sagittarius.RS232API
 
                         //-- eseguo la lettura del registro di link status
                         request = RequestPacketFactory.createReadFromRAMPacket(
-                            GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LINK_STATUS1, 2);
+                            AddressTable.RAM_LINK_STATUS1, 2);
                         answer = sagittariusInterface.Execute(thread, request, false);
                         if (answer == null)
                         {
@@ -1426,7 +1426,7 @@ namespace GalraDor.Sagittarius.RS232API
                         // eseguo la lettura dell'indirizzo
                         networkDeviceNumber -= 16;
                         IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                            (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_ADDRESS_TABLE + 2 * networkDeviceNumber + 1), 1);
+                            (UInt16)(AddressTable.ROM_ADDRESS_TABLE + 2 * networkDeviceNumber + 1), 1);
                         IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                         if (answer == null)
                         {
@@ -1443,7 +1443,7 @@ namespace GalraDor.Sagittarius.RS232API
                          
                         //-- eseguo la lettura del registro di link status
                         request = RequestPacketFactory.createReadFromRAMPacket(
-                            GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_EXP_LINK_STATUS1, 2);
+                            AddressTable.RAM_EXP_LINK_STATUS1, 2);
                         answer = sagittariusInterface.Execute(thread, request, false);
                         if (answer == null)
                         {
@@ -1487,7 +1487,7 @@ namespace GalraDor.Sagittarius.RS232API
                     }
                     // eseguo la lettura dell'indirizzo
                     IRequestPacket request = RequestPacketFactory.createReadFromROMPacket(
-                        (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.ROM_ADDRESS_TABLE + networkDeviceNumber * 2), 2);
+                        (UInt16)(AddressTable.ROM_ADDRESS_TABLE + networkDeviceNumber * 2), 2);
                     IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                     if (answer == null)
                     {
@@ -1504,7 +1504,7 @@ namespace GalraDor.Sagittarius.RS232API
 
                     //-- eseguo la lettura del registro di link status
                     request = RequestPacketFactory.createReadFromRAMPacket(
-                        GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LINK_STATUS1, 1);
+                        AddressTable.RAM_LINK_STATUS1, 1);
                     answer = sagittariusInterface.Execute(thread, request, false);
                     if (answer == null)
                     {
@@ -1539,10 +1539,10 @@ namespace GalraDor.Sagittarius.RS232API
             {
                 if (IsDynamicRouting(thread))
                 {
-                    Boolean[] networkDevicesStates = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_NETWORK_DEVICES_NUMBER];
+                    Boolean[] networkDevicesStates = new Boolean[Limits.TOTAL_NETWORK_DEVICES_NUMBER];
                     
                     IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                        GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LINK_STATUS1, 2);
+                        AddressTable.RAM_LINK_STATUS1, 2);
                     IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                     if (answer == null)
                     {
@@ -1566,7 +1566,7 @@ namespace GalraDor.Sagittarius.RS232API
                     }
 
                     request = RequestPacketFactory.createReadFromRAMPacket(
-                        GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_EXP_LINK_STATUS1, 2);
+                        AddressTable.RAM_EXP_LINK_STATUS1, 2);
                     answer = sagittariusInterface.Execute(thread, request, false);
                     if (answer == null)
                     {
@@ -1594,10 +1594,10 @@ namespace GalraDor.Sagittarius.RS232API
                 else
                 {
                     Boolean[] networkDevicesStates = 
-                                              new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.CURTAIN_ROUTERS_NUMBER];
+                                              new Boolean[Limits.CURTAIN_ROUTERS_NUMBER];
                     //-- eseguo la lettura del registro di link status (solo il primo byte)
                     IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                        GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LINK_STATUS1, 1);
+                        AddressTable.RAM_LINK_STATUS1, 1);
                     IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                     if (answer == null)
                     {
@@ -1631,7 +1631,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LAST_EVENT, 1);
+                    AddressTable.RAM_LAST_EVENT, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1690,7 +1690,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_PACKET_NUMBERS, 1);
+                    AddressTable.RAM_PACKET_NUMBERS, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1719,7 +1719,7 @@ namespace GalraDor.Sagittarius.RS232API
             {
                 byte[] buffer = new byte[AddressTable.ANSWER_BUFFER_LENGHT];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_ANSWER_BUFFER, AddressTable.ANSWER_BUFFER_LENGHT);
+                    AddressTable.RAM_ANSWER_BUFFER, AddressTable.ANSWER_BUFFER_LENGHT);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1747,10 +1747,10 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Byte[] childDevicesStatus = new Byte[GalraDor.Sagittarius.RS232Protocol.Limits.MAX_CHILD_DEVICES_NUMBER];
+                Byte[] childDevicesStatus = new Byte[Limits.MAX_CHILD_DEVICES_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_CHILD_DEVICES_TABLE,
-                                                      32);
+                    AddressTable.RAM_CHILD_DEVICES_TABLE,
+                                                      Limits.MAX_CHILD_DEVICES_NUMBER);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1761,7 +1761,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.MAX_CHILD_DEVICES_NUMBER; i++)
+                for (int i = 0; i < Limits.MAX_CHILD_DEVICES_NUMBER; i++)
                 {
                     childDevicesStatus[i] = answer.Data[i];
                 }
@@ -1790,7 +1790,7 @@ namespace GalraDor.Sagittarius.RS232API
             }
             try
             {
-                byte[] childDevicesStatus = new byte[GalraDor.Sagittarius.RS232Protocol.Limits.MAX_CHILD_DEVICES_NUMBER];
+                byte[] childDevicesStatus = new byte[Limits.MAX_CHILD_DEVICES_NUMBER];
                 // la reset_array fa la memset 00 di result
                 Array.Clear(childDevicesStatus, 0, childDevicesStatus.Length);
                 int requestNumber = 0;
@@ -1825,8 +1825,8 @@ namespace GalraDor.Sagittarius.RS232API
                     }
 
                     IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                        (UInt16) (GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_CHILD_DEVICES_TABLE + i*8),
-                        (byte) 8);
+                        (UInt16) (AddressTable.RAM_CHILD_DEVICES_TABLE + i*8),
+                        8);
                     IAnswerPacket answer = sagittariusInterface.ExecuteRemoteReadFromMemory(thread, request, 
                                                                        expanderAddress, expanderNumber);
                     if (answer == null)
@@ -1864,10 +1864,10 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 Byte[] connectionTimeCounters =
-                            new Byte[GalraDor.Sagittarius.RS232Protocol.Limits.MAX_CHILD_DEVICES_NUMBER];
+                            new Byte[Limits.MAX_CHILD_DEVICES_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_CONNECTION_TIME_COUNTERS,
-                                                      32);
+                    AddressTable.RAM_CONNECTION_TIME_COUNTERS,
+                                                      Limits.MAX_CHILD_DEVICES_NUMBER);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1878,7 +1878,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.MAX_CHILD_DEVICES_NUMBER; i++)
+                for (int i = 0; i < Limits.MAX_CHILD_DEVICES_NUMBER; i++)
                 {
                     connectionTimeCounters[i] = answer.Data[i];
                 }
@@ -1896,10 +1896,10 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 Byte[] connectionLevels =
-                            new Byte[GalraDor.Sagittarius.RS232Protocol.Limits.MAX_CHILD_DEVICES_NUMBER];
+                            new Byte[Limits.MAX_CHILD_DEVICES_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LINK_LEVELS,
-                                                      32);
+                    AddressTable.RAM_LINK_LEVELS,
+                                                      Limits.MAX_CHILD_DEVICES_NUMBER);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -1910,7 +1910,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.MAX_CHILD_DEVICES_NUMBER; i++)
+                for (int i = 0; i < Limits.MAX_CHILD_DEVICES_NUMBER; i++)
                 {
                     connectionLevels[i] = answer.Data[i];
                 }
@@ -1929,7 +1929,7 @@ namespace GalraDor.Sagittarius.RS232API
                 Byte[] connectionTimeCounters =
                             new Byte[3];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    (UInt16)965,
+                    965,
                                                       3);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
@@ -1961,7 +1961,7 @@ namespace GalraDor.Sagittarius.RS232API
                 Byte[] connectionLevels =
                             new Byte[3];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    (UInt16)1649,
+                    1649,
                                                       3);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
@@ -1990,9 +1990,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.CURTAIN_ROUTERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.CURTAIN_ROUTERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_MAIN_POWER_SUPPLY_FAULT, 1);
+                    AddressTable.RAM_MAIN_POWER_SUPPLY_FAULT, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2003,7 +2003,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.CURTAIN_ROUTERS_NUMBER; i++)
+                for (int i = 0; i < Limits.CURTAIN_ROUTERS_NUMBER; i++)
                 {
                     states[i] = Convert.ToBoolean(answer.Data[0] & (1 << i));
                 }
@@ -2019,9 +2019,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.CURTAIN_ROUTERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.CURTAIN_ROUTERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_BACKUP_POWER_SUPPLY_FAULT, 1);
+                    AddressTable.RAM_BACKUP_POWER_SUPPLY_FAULT, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2032,7 +2032,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.CURTAIN_ROUTERS_NUMBER; i++)
+                for (int i = 0; i < Limits.CURTAIN_ROUTERS_NUMBER; i++)
                 {
                     states[i] = Convert.ToBoolean(answer.Data[0] & (1 << i));
                 }
@@ -2048,9 +2048,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.CURTAIN_ROUTERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.CURTAIN_ROUTERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LINK_STATUS1, 1);
+                    AddressTable.RAM_LINK_STATUS1, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2061,7 +2061,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
 
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.CURTAIN_ROUTERS_NUMBER; i++)
+                for (int i = 0; i < Limits.CURTAIN_ROUTERS_NUMBER; i++)
                 {
                     // In static routing only the first status byte exists, so at most 8 entries
                     // come from it.
@@ -2079,9 +2079,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.TOTAL_EXPANDERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_MAIN_POWER_SUPPLY_FAULT, 2);
+                    AddressTable.RAM_MAIN_POWER_SUPPLY_FAULT, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2091,10 +2091,10 @@ namespace GalraDor.Sagittarius.RS232API
                 {
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
-                // The two fault bytes are combined little-endian here, the reverse of the
-                // big-endian link status above. Bit i of the result maps to expander i.
+                // The two fault bytes are combined with the first byte holding expanders 0–7, as
+                // in the link status above. Bit i of the result maps to expander i.
                 UInt16 tempValue = (UInt16)((answer.Data[1] << 8) | (answer.Data[0])); 
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER; i++)
+                for (int i = 0; i < Limits.TOTAL_EXPANDERS_NUMBER; i++)
                 {
                     states[i] = Convert.ToBoolean(tempValue & (1 << i));
                 }
@@ -2110,9 +2110,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.TOTAL_EXPANDERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_BACKUP_POWER_SUPPLY_FAULT, 2);
+                    AddressTable.RAM_BACKUP_POWER_SUPPLY_FAULT, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2123,7 +2123,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
                 UInt16 tempValue = (UInt16)((answer.Data[1] << 8) | (answer.Data[0]));
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER; i++)
+                for (int i = 0; i < Limits.TOTAL_EXPANDERS_NUMBER; i++)
                 {
                     states[i] = Convert.ToBoolean(tempValue & (1 << i));
                 }
@@ -2139,9 +2139,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.TOTAL_EXPANDERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_LINK_STATUS1, 2);
+                    AddressTable.RAM_LINK_STATUS1, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2152,7 +2152,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
                 UInt16 tempValue = (UInt16)((answer.Data[1] << 8) | (answer.Data[0]));
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER; i++)
+                for (int i = 0; i < Limits.TOTAL_EXPANDERS_NUMBER; i++)
                 {
                     // A set link bit means the link is working, so the result is inverted to
                     // report faults. The same applies in the static and router variants.
@@ -2170,9 +2170,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.TOTAL_EXPANDERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_EXP_MAIN_POWER_SUPPLY_FAULT, 2);
+                    AddressTable.RAM_EXP_MAIN_POWER_SUPPLY_FAULT, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2183,7 +2183,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
                 UInt16 tempValue = (UInt16)((answer.Data[1] << 8) | (answer.Data[0]));
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER; i++)
+                for (int i = 0; i < Limits.TOTAL_EXPANDERS_NUMBER; i++)
                 {
                     states[i] = Convert.ToBoolean(tempValue & (1 << i));
                 }
@@ -2199,9 +2199,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.TOTAL_EXPANDERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_EXP_BACKUP_POWER_SUPPLY_FAULT, 2);
+                    AddressTable.RAM_EXP_BACKUP_POWER_SUPPLY_FAULT, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2212,7 +2212,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
                 UInt16 tempValue = (UInt16)((answer.Data[1] << 8) | (answer.Data[0]));
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER; i++)
+                for (int i = 0; i < Limits.TOTAL_EXPANDERS_NUMBER; i++)
                 {
                     states[i] = Convert.ToBoolean(tempValue & (1 << i));
                 }
@@ -2228,9 +2228,9 @@ namespace GalraDor.Sagittarius.RS232API
         {
             try
             {
-                Boolean[] states = new Boolean[GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER];
+                Boolean[] states = new Boolean[Limits.TOTAL_EXPANDERS_NUMBER];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_EXP_LINK_STATUS1, 2);
+                    AddressTable.RAM_EXP_LINK_STATUS1, 2);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2241,7 +2241,7 @@ namespace GalraDor.Sagittarius.RS232API
                     throw new InvalidAnswerException("Invalid answer: " + answer.Answer);
                 }
                 UInt16 tempValue = (UInt16)((answer.Data[1] << 8) | (answer.Data[0]));
-                for (int i = 0; i < GalraDor.Sagittarius.RS232Protocol.Limits.TOTAL_EXPANDERS_NUMBER; i++)
+                for (int i = 0; i < Limits.TOTAL_EXPANDERS_NUMBER; i++)
                 {
                     states[i] = !Convert.ToBoolean(tempValue & (1 << i));
                 }
@@ -2265,7 +2265,7 @@ namespace GalraDor.Sagittarius.RS232API
                 Byte[] result;
 
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_EXPANDERS_PARENTS, 32);
+                    AddressTable.RAM_EXPANDERS_PARENTS, 32);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2300,7 +2300,7 @@ namespace GalraDor.Sagittarius.RS232API
                 Byte[] result;
 
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_QUALITY1, 8);
+                    AddressTable.RAM_QUALITY1, 8);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2345,7 +2345,7 @@ namespace GalraDor.Sagittarius.RS232API
                 Byte[] result;
 
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_QUALITY1, 8);
+                    AddressTable.RAM_QUALITY1, 8);
                 IAnswerPacket answer = sagittariusInterface.ExecuteRemoteReadFromMemory(thread, request, 
                                                                  remoteNetworkDeviceAddress, remoteNetworkDeviceNumber);
                 if (answer == null)
@@ -2385,7 +2385,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_RSSI_CURRENT, 1);
+                    AddressTable.RAM_RSSI_CURRENT, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2410,7 +2410,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RSSI_AVERAGE, 1);
+                    AddressTable.RSSI_AVERAGE, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2433,7 +2433,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RSSI_PACKET_NUMBER, 1);
+                    AddressTable.RSSI_PACKET_NUMBER, 1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2456,7 +2456,7 @@ namespace GalraDor.Sagittarius.RS232API
             {
                 Byte[] analogValues = new Byte[32];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_ANALOG_SMOKE_VALUES, 32);
+                    AddressTable.RAM_ANALOG_SMOKE_VALUES, 32);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2487,7 +2487,7 @@ namespace GalraDor.Sagittarius.RS232API
             {
                 Byte[] analogValues = new Byte[32];
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                    GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_ANALOG_TEMPERATURE_VALUES, 32);
+                    AddressTable.RAM_ANALOG_TEMPERATURE_VALUES, 32);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
                 if (answer == null)
                 {
@@ -2537,7 +2537,7 @@ namespace GalraDor.Sagittarius.RS232API
                 if (DynamicRouting)
                 {
                     devicePacket[0] = (byte)((networkDeviceAddress >> 8) & 0xFF);
-                    devicePacket[1] = GalraDor.Sagittarius.RS232Protocol.AddressTable.DYNAMIC_ROUTING_MASK;
+                    devicePacket[1] = AddressTable.DYNAMIC_ROUTING_MASK;
                 }
                 else
                 {
@@ -2637,7 +2637,7 @@ namespace GalraDor.Sagittarius.RS232API
                 {// Local Device                  
                     bool busy = false;
                     IRequestPacket request = RequestPacketFactory.createWriteToRAMPacket(
-                                    (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_TESTS_AND_PROGRAMMING 
+                                    (UInt16)(AddressTable.RAM_TESTS_AND_PROGRAMMING 
                                                                               + ChildDeviceNumber),
                                                       new Byte[] { command });
                     IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);
@@ -2661,7 +2661,7 @@ namespace GalraDor.Sagittarius.RS232API
                         else
                         {
                             request = RequestPacketFactory.createReadFromRAMPacket(
-                                (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_TESTS_AND_PROGRAMMING
+                                (UInt16)(AddressTable.RAM_TESTS_AND_PROGRAMMING
                                                                                       + ChildDeviceNumber),
                                                       1);
                             answer = sagittariusInterface.Execute(thread, request, false);
@@ -2690,7 +2690,7 @@ namespace GalraDor.Sagittarius.RS232API
                     try
                     { 
                         IRequestPacket request = RequestPacketFactory.createWriteToRAMPacket(
-                                        (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_TESTS_AND_PROGRAMMING 
+                                        (UInt16)(AddressTable.RAM_TESTS_AND_PROGRAMMING 
                                                                                 + ChildDeviceNumber),
                                                         new Byte[] { command });
 
@@ -2729,7 +2729,7 @@ namespace GalraDor.Sagittarius.RS232API
             try
             {
                 IRequestPacket request = RequestPacketFactory.createReadFromRAMPacket(
-                                    (UInt16)(GalraDor.Sagittarius.RS232Protocol.AddressTable.RAM_TESTS_AND_PROGRAMMING 
+                                    (UInt16)(AddressTable.RAM_TESTS_AND_PROGRAMMING 
                                                                               + ChildDeviceNumber),
                                                       1);
                 IAnswerPacket answer = sagittariusInterface.Execute(thread, request, false);

@@ -206,7 +206,7 @@ namespace SagittariusDevice
         /// <summary>The link bit of a network device in this unit's link-status RAM.</summary>
         private bool IsLinked(byte networkDeviceNumber)
         {
-            bool dynamic = (rom[AddressTable.ROM_RF_DEVICE_ADDRESS] & 0xE0) == AddressTable.DYNAMIC_ROUTING_MASK;
+            bool dynamic = (rom[AddressTable.ROM_RF_DEVICE_ADDRESS] & AddressTable.DYNAMIC_ROUTING_MASK) == AddressTable.DYNAMIC_ROUTING_MASK;
             int register = AddressTable.RAM_LINK_STATUS1;
             int bit = networkDeviceNumber;
             if (dynamic && bit >= 16)
