@@ -5,7 +5,7 @@
 set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 cd "$ROOT"
-EXE=004_GalraDorWirelExFire/bin/Debug/net48/GalraDor.WirelEx_Fire.exe
+EXE=GalraDor.WirelEx_Fire/bin/Debug/net48/GalraDor.WirelEx_Fire.exe
 [ -f "$EXE" ] || dotnet build Embedded.sln >/dev/null
 mkdir -p stubs/ptyshim/bin
 [ -f stubs/ptyshim/bin/ptyshim.so ] || gcc -shared -fPIC -o stubs/ptyshim/bin/ptyshim.so stubs/ptyshim/ptyshim.c -ldl
@@ -24,7 +24,7 @@ mono $DEVICE ram "$PORT" A0 03
 mono $DEVICE ram "$PORT" C8 1E0A
 mono $DEVICE ram "$PORT" E0 14
 mono $DEVICE ram "$PORT" 100 0000000000000000000000000000000001
-PROJECT=${1:-004_GalraDorWirelExFire/example-project.xml}
+PROJECT=${1:-GalraDor.WirelEx_Fire/example-project.xml}
 [ $# -gt 0 ] && shift
 if [ -n "$DISPLAY" ]; then
     mono "$EXE" /port="$PORT" "$PROJECT" "$@"

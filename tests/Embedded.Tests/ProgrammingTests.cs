@@ -18,7 +18,7 @@ namespace Embedded.Tests
 
         private static string ExampleProject
         {
-            get { return Path.Combine(DeviceStandIn.RepositoryRoot, "004_GalraDorWirelExFire/example-project.xml"); }
+            get { return Path.Combine(DeviceStandIn.RepositoryRoot, "GalraDor.WirelEx_Fire/example-project.xml"); }
         }
 
         private static MainForm Start(DeviceStandIn device)
