@@ -16,7 +16,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 		public DevicePropertiesForm(TranslatorTable.Row row)
 		{
 			this.row = row;
-			Button ok = PageLayout.SetUpDialog(this, "Move device", 120, (sender, e) => Move());
+			Button ok = PageLayout.SetUpDialog(this, "Move device", 120, (sender, e) => MoveDevice());
 			LoopAddressNumericUpDown = new NumericUpDown { Dock = DockStyle.Top, Minimum = 0, Maximum = 255, Value = row.LoopAddress - 1 };
 			Controls.Add(LoopAddressNumericUpDown);
 			Controls.Add(ok);
@@ -24,7 +24,7 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration
 
 		public NumericUpDown LoopAddressNumericUpDown { get; private set; }
 
-		private void Move()
+		private void MoveDevice()
 		{
 			TranslatorTable.Row target = row.Table.GetRow((int)LoopAddressNumericUpDown.Value + 1, row.Type);
 			if (target == row)

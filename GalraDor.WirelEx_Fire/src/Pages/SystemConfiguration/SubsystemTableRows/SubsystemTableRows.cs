@@ -29,23 +29,23 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration.SubsystemTableRows
 
             Name = ExpanderData.Name;
 
-            DataGridViewCell LinkCell = new DataGridViewImageCell();
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewTextBoxCell();
+            DataGridViewCell cell = new DataGridViewImageCell();
+            Cells.Add(cell);
+            cell = new DataGridViewTextBoxCell();
             // The expander number is shown unchanged, while router rows add one. The trailing
             // spaces are part of the cell text.
-            LinkCell.Value = string.Format("{0} #{1}   ", ExpanderData.Name, Expander.Number);
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewTextBoxCell();
-            LinkCell.Value = expander.RFAddress;
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewTextBoxCell();
-            LinkCell.Value = ExpanderData.Description;
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewImageCell();
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewTextBoxCell();
-            Cells.Add(LinkCell);
+            cell.Value = string.Format("{0} #{1}   ", ExpanderData.Name, Expander.Number);
+            Cells.Add(cell);
+            cell = new DataGridViewTextBoxCell();
+            cell.Value = expander.RFAddress;
+            Cells.Add(cell);
+            cell = new DataGridViewTextBoxCell();
+            cell.Value = ExpanderData.Description;
+            Cells.Add(cell);
+            cell = new DataGridViewImageCell();
+            Cells.Add(cell);
+            cell = new DataGridViewTextBoxCell();
+            Cells.Add(cell);
 
             // RefreshUI runs once here so that the icon, status and comment cells are filled
             // before the first change event.
@@ -135,22 +135,22 @@ namespace GalraDor.WirelEx_Fire.Pages.SystemConfiguration.SubsystemTableRows
 
             Name = RouterData.Name;
 
-            DataGridViewCell LinkCell = new DataGridViewImageCell();
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewTextBoxCell();
+            DataGridViewCell cell = new DataGridViewImageCell();
+            Cells.Add(cell);
+            cell = new DataGridViewTextBoxCell();
             // Router numbers are shown one-based, so Number 0 appears as "#1".
-            LinkCell.Value = string.Format("{0} #{1}   ", RouterData.Name, (Router.Number + 1));
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewTextBoxCell();
-            LinkCell.Value = router.RFAddress;
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewTextBoxCell();
-            LinkCell.Value = RouterData.Description;
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewImageCell();
-            Cells.Add(LinkCell);
-            LinkCell = new DataGridViewTextBoxCell();
-            Cells.Add(LinkCell);
+            cell.Value = string.Format("{0} #{1}   ", RouterData.Name, (Router.Number + 1));
+            Cells.Add(cell);
+            cell = new DataGridViewTextBoxCell();
+            cell.Value = router.RFAddress;
+            Cells.Add(cell);
+            cell = new DataGridViewTextBoxCell();
+            cell.Value = RouterData.Description;
+            Cells.Add(cell);
+            cell = new DataGridViewImageCell();
+            Cells.Add(cell);
+            cell = new DataGridViewTextBoxCell();
+            Cells.Add(cell);
 
             Router.PropertyChanged += new PropertyChangedEventHandler(Router_PropertyChanged);
             RefreshUI();

@@ -10,7 +10,7 @@ namespace GalraDor.WirelEx_Fire.Data.SagittariusSystem
     /// SGWE100_FF and VW2W128_Vega each appear twice. Rows are told apart by Type together with
     /// Name and Category.
     /// </summary>
-    public static class tableDataTable_Extensions
+    public static class NetworkDeviceTypesDataTable_Extensions
     {
         /// <summary>
         /// Replaces the whole table on every call. It ends with every row in the Unchanged state,
