@@ -15,7 +15,7 @@ namespace Embedded.Tests
 {
     public class DataLayerTests
     {
-        public static void LoadProject()
+        private static void LoadProject()
         {
             SagittariusSystem.Instance.Load(WirelExSystemTests.Write(WirelExSystemTests.Project));
         }

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using GalraDor.Sagittarius.RS232Protocol;
 using GalraDor.WirelEx_Fire.Data;
 using GalraDor.WirelEx_Fire.Data.Managers;
 
@@ -22,8 +23,8 @@ namespace GalraDor.WirelEx_Fire.Pages
             HistoryDataPanel.DataSource = DataManager.HistoryDataSet;
             SystemDataPanel.DataSource = DataManager.SystemDataSet;
 
-            SerialPortActivityTracePanel.CategoryFilter = "SerialPortActivity";
-            InterfaceEventsTracePanel.CategoryFilter = "InterfaceEvents";
+            SerialPortActivityTracePanel.CategoryFilter = SerialLink.TRACE_CATEGORY;
+            InterfaceEventsTracePanel.CategoryFilter = TraceCategories.InterfaceEvents;
         }
 
         /// <summary>

@@ -53,8 +53,7 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime
 					// previous 10 and new 14 read entries 10, 11, 12 and 13.
 					for (int i = newEventPointer - PreviousEventPointer, j = 0; j < i; j++)
 					{
-						byte j2 = (byte)(PreviousEventPointer + j);
-						byte[] eventData = _rs232api.GetEventData(_OwnerWorker, j2);
+						byte[] eventData = _rs232api.GetEventData(_OwnerWorker, (byte)(PreviousEventPointer + j));
 						SagittariusEvent currentEvent = SagittariusEvent.Parse(eventData);
 						if (currentEvent != null) Process(currentEvent);
 					}
@@ -71,16 +70,14 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.Jobs.Runtime
 					// 0, 1, 2, nine in all.
 					for (int i = 256 - PreviousEventPointer, j = 0; j < i; j++)
 					{
-						byte j2 = (byte)(PreviousEventPointer + j);
-						byte[] eventData = _rs232api.GetEventData(_OwnerWorker, j2);
+						byte[] eventData = _rs232api.GetEventData(_OwnerWorker, (byte)(PreviousEventPointer + j));
 						SagittariusEvent currentEvent = SagittariusEvent.Parse(eventData);
 						if (currentEvent != null) Process(currentEvent);
 					}
 
 					for (int i = 0; i < newEventPointer; i++)
 					{
-						byte j2 = (byte)i;
-						byte[] eventData = _rs232api.GetEventData(_OwnerWorker, j2);
+						byte[] eventData = _rs232api.GetEventData(_OwnerWorker, (byte)i);
 						SagittariusEvent currentEvent = SagittariusEvent.Parse(eventData);
 						if (currentEvent != null) Process(currentEvent);
 					}
