@@ -304,7 +304,7 @@ namespace GalraDor.WirelEx_Fire.Data.Managers
 		/// Every device in the list gets the same timestamp, so the sequence is counted separately
 		/// per device number. Unlike UpdateCurrentStatus, no flags are cleared here.
 		/// </summary>
-		public static void BulkSetCurrentStatus(NetworkDeviceStatusDataTable[] statusDataList)
+		public static void BulkSetCurrentStatus(NetworkDeviceStatusData[] statusDataList)
 		{
 			RuntimeDataSet.NetworkDeviceStatusDataTable networkDeviceStatus = DataManager.RuntimeDataSet.NetworkDeviceStatus;
 			HistoryDataSet.NetworkDeviceStatusDataTable networkDeviceStatusHistory = DataManager.HistoryDataSet.NetworkDeviceStatus;
@@ -321,7 +321,7 @@ namespace GalraDor.WirelEx_Fire.Data.Managers
 					networkDeviceStatusHistory.BeginLoadData();
 
 					RuntimeDataSet.NetworkDeviceStatusRow deviceRow;
-					foreach (NetworkDeviceStatusDataTable statusData in statusDataList)
+					foreach (NetworkDeviceStatusData statusData in statusDataList)
 					{
 						var deviceQuery = (from row in networkDeviceStatus.AsEnumerable()
 															 where row.NetworkDeviceNumber == statusData.NetworkDeviceNumber

@@ -80,19 +80,19 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.MemoryData
 			{
 				if (address >= LOW_ROM_BASE_ADDRESS && address <= LOW_ROM_MAX_ADDRESS)
 				{
-					LowROMContent[address - LOW_ROM_BASE_ADDRESS] = (byte)value;
+					LowROMContent[address - LOW_ROM_BASE_ADDRESS] = value;
 					return;
 				}
 
 				if (address >= KEY_ROM_BASE_ADDRESS && address <= KEY_ROM_MAX_ADDRESS)
 				{
-					KeyROMContent[address - KEY_ROM_BASE_ADDRESS] = (byte)value;
+					KeyROMContent[address - KEY_ROM_BASE_ADDRESS] = value;
 					return;
 				}
 
 				if (address >= HIGH_ROM_BASE_ADDRESS && address <= HIGH_ROM_MAX_ADDRESS)
 				{
-					HighROMContent[address - HIGH_ROM_BASE_ADDRESS] = (byte)value;
+					HighROMContent[address - HIGH_ROM_BASE_ADDRESS] = value;
 					return;
 				}
 
@@ -176,8 +176,8 @@ namespace GalraDor.WirelEx_Fire.IO.RS232.MemoryData
 
 			this[0x67a2] = 0x00;
 
-			this[0x67a4] = (byte)(40);
-			this[0x67a5] = (byte)(10);
+			this[0x67a4] = 40;
+			this[0x67a5] = 10;
 
 			//clear child device types
 			for (int i = 0x78c0; i < HIGH_ROM_MAX_ADDRESS; i++)

@@ -4,9 +4,9 @@ namespace GalraDor.WirelEx_Fire.Data
     /// Status of one network device. The number is fixed at construction, and the flags can be
     /// replaced at any time.
     /// </summary>
-    public class NetworkDeviceStatusDataTable
+    public class NetworkDeviceStatusData
     {
-        public NetworkDeviceStatusDataTable(int networkDeviceNumber)
+        public NetworkDeviceStatusData(int networkDeviceNumber)
         {
             NetworkDeviceNumber = networkDeviceNumber;
         }
