@@ -25,8 +25,7 @@ namespace GalraDor.WirelEx_Fire.Data.Managers
 
                 // First() throws InvalidOperationException when no runtime row exists for this
                 // device pair, because this class never adds runtime rows.
-                var rFlags = tRowTable.First().GetStatusFlags();
-                return rFlags;
+                return tRowTable.First().GetStatusFlags();
             }
         }
 
